@@ -1,0 +1,130 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class Path_RM_Dep_12L : AircraftPath {
+
+    private Transform pathPoint;
+
+//-----------------------------------------------------------------
+// Setup
+//-----------------------------------------------------------------
+
+    override protected void Awake() {
+        base.Go ();
+        runwayAlignment = 125f;
+
+        path = "Dep_12L";
+
+        pathPoint = GameObject.Find(path + "/pushbackStop1").transform;
+        pushbackStop1 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/pushbackStop2").transform;
+        pushbackStop2 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/pushbackStop3").transform;
+        pushbackStop3 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/pushbackStop4").transform;
+        pushbackStop4 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/turn1").transform;
+        turn1 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/holdForOther").transform;
+        holdForOther = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/pastHoldForOther").transform;
+        pastHoldForOther = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/turn2").transform;
+        turn2 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/holdShortLine").transform;
+        holdShortLine = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/pastHoldShortLine").transform;
+        pastHoldShortLine = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/turnToLineUp").transform;
+        turnToLineUp = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/lineUp").transform;
+        lineUp = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/accelerate").transform;
+        accelerate = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/rotate_s").transform;
+        rotate_s = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/rotate_m").transform;
+        rotate_m = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/rotate_l").transform;
+        rotate_l = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/departureTurn").transform;
+        departureTurn = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/endOfPath1").transform;
+        endOfPath1 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/endOfPath2").transform;
+        endOfPath2 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        if (Random.value < 0.5f) {
+            endOfPath = endOfPath1;
+        } else {
+            endOfPath = endOfPath2;
+        }
+
+        waypointList = new List<Waypoint>();
+
+        addGateWaypoints();
+
+        Waypoint[] pathPoints = new Waypoint[] {
+            turn1,
+            holdForOther,
+            pastHoldForOther,
+            turn2,
+            holdShortLine,
+            pastHoldShortLine,
+            turnToLineUp,
+            lineUp,
+            accelerate,
+            rotate_s, rotate_m, rotate_l,
+            departureTurn,
+            endOfPath
+        };
+
+        waypointList.AddRange(pathPoints);
+
+        aircraft.runwayUsing = "12L";
+        aircraft.runwayCrossing = "21";
+    }
+
+    override public void addGateWaypoints() {
+        // according to ingame gate asigned to Aircraft Gate Assigment Script, add it to the path (what we do here)
+        switch (aircraft.gate) {
+            case 1:
+                waypointList.Add(pushbackStop1);
+                break;
+            
+            case 2:
+                waypointList.Add(pushbackStop2);
+                break;
+            
+            case 3:
+                waypointList.Add(pushbackStop3);
+                break;
+            
+            case 4:
+                waypointList.Add(pushbackStop4);
+                break;
+        }
+    }
+
+    override public void setFlightPhase() {
+        aircraft.flightPhase = FlightPhase.taxiShort;
+    }
+}

@@ -1,0 +1,103 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class Path_LG_Dep_04E : AircraftPath {
+
+    Transform pathPoint;
+
+    public Path_LG_Dep_04E() { }
+
+    protected override void Awake() {
+        Go();
+        runwayAlignment = 32f;	
+        path = "Dep_04_E";
+        pathPoint = GameObject.Find(path + "/pushbackStop9").transform;
+        pushbackStop9 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/pushbackStop6").transform;
+        pushbackStop6 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/pushbackStop7").transform;
+        pushbackStop7 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/pushbackStop8").transform;
+        pushbackStop8 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/apronTurn1").transform;
+        apronTurn1 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/apronTurn2").transform;
+        apronTurn2 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/apronTurn3").transform;
+        apronTurn3 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/turn1").transform;
+        turn1 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/holdShortLine").transform;
+        holdShortLine = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/pastHoldShortLine").transform;
+        pastHoldShortLine = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/turnToLineUp").transform;
+        turnToLineUp = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/lineUp").transform;
+        lineUp = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/accelerate").transform;
+        accelerate = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/rotate_s").transform;
+        rotate_s = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/rotate_m").transform;
+        rotate_m = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/rotate_l").transform;
+        rotate_l = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/departureTurn").transform;
+        departureTurn = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/endOfPath1").transform;
+        endOfPath1 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find (path + "/endOfPath2").transform;
+        endOfPath2 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        if(Random.value < .5f){
+            endOfPath = endOfPath1;
+        }else{
+            endOfPath = endOfPath2;
+        }
+        waypointList = new List<Waypoint> ();
+        addGateWaypoints ();
+
+        Waypoint[] wayPointsList = {
+            apronTurn2,
+            turn1,
+            holdShortLine,
+            pastHoldShortLine,
+            turnToLineUp,
+            lineUp,
+            accelerate,
+            rotate_s,
+            rotate_m,
+            rotate_l,
+            departureTurn,
+            endOfPath
+        };
+
+        waypointList.AddRange (wayPointsList);
+        aircraft.runwayUsing = "04";
+        aircraft.runwayCrossing = "99C";
+    }
+
+    public override void addGateWaypoints(){
+        switch (aircraft.gate) {
+        case 6:
+            waypointList.Add (pushbackStop6);
+            break;
+        case 7:
+            waypointList.Add (pushbackStop7);
+            break;
+        case 8:
+            waypointList.Add (pushbackStop8);
+            waypointList.Add (apronTurn1);
+            break;
+        case 9:
+            waypointList.Add (pushbackStop9);
+            waypointList.Add (apronTurn3);
+            waypointList.Add (apronTurn1);
+            break;
+        }
+    }
+
+    public override void setFlightPhase(){
+        aircraft.flightPhase = FlightPhase.taxiOut;
+    }
+}

@@ -1,0 +1,117 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class Path_LG_Dep_13W : AircraftPath {
+
+    Transform pathPoint;
+
+    public Path_LG_Dep_13W() { }
+
+    protected override void Awake() {
+        Go();
+        runwayAlignment = 122f;	
+        path = "Dep_13_W";
+        pathPoint = GameObject.Find(path + "/pushbackStop1").transform;
+        pushbackStop1 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/pushbackStop2").transform;
+        pushbackStop2 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/pushbackStop3").transform;
+        pushbackStop3 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/pushbackStop4").transform;
+        pushbackStop4 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/apronTurn1").transform;
+        apronTurn1 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/apronTurn2").transform;
+        apronTurn2 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/apronTurn3").transform;
+        apronTurn3 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/gateAlign3B").transform;
+        gateAlign3B = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/turn1").transform;
+        turn1 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/holdForOther").transform;
+        holdForOther = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/pastHoldForOther").transform;
+        pastHoldForOther = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/turn2").transform;
+        turn2 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/holdShortLine").transform;
+        holdShortLine = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/pastHoldShortLine").transform;
+        pastHoldShortLine = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/turnToLineUp").transform;
+        turnToLineUp = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/lineUp").transform;
+        lineUp = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/accelerate").transform;
+        accelerate = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/rotate_s").transform;
+        rotate_s = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/rotate_m").transform;
+        rotate_m = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/rotate_l").transform;
+        rotate_l = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/departureTurn").transform;
+        departureTurn = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/endOfPath1").transform;
+        endOfPath1 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find (path + "/endOfPath2").transform;
+        endOfPath2 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        if(Random.value < .5f){
+            endOfPath = endOfPath1;
+        }else{
+            endOfPath = endOfPath2;
+        }
+        waypointList = new List<Waypoint> ();
+        addGateWaypoints ();
+
+        Waypoint[] wayPointsList = {
+            turn1,
+            holdForOther,
+            pastHoldForOther,
+            turn2,
+            holdShortLine,
+            pastHoldShortLine,
+            turnToLineUp,
+            lineUp,
+            accelerate,
+            rotate_s,
+            rotate_m,
+            rotate_l,
+            departureTurn,
+            endOfPath
+        };
+
+        waypointList.AddRange (wayPointsList);
+        aircraft.runwayUsing = "13";
+        aircraft.runwayCrossing = "04";
+    }
+
+    public override void addGateWaypoints(){
+        switch (aircraft.gate) {
+        case 1:
+            waypointList.Add (pushbackStop1);
+            waypointList.Add (apronTurn1);
+            waypointList.Add (apronTurn2);
+            break;
+        case 2:
+            waypointList.Add (pushbackStop2);
+            waypointList.Add (apronTurn1);
+            waypointList.Add (apronTurn2);
+            break;
+        case 3:
+            waypointList.Add (pushbackStop3);
+            waypointList.Add (gateAlign3B);
+            waypointList.Add (apronTurn3);
+            break;
+        case 4:
+            waypointList.Add (pushbackStop4);
+            waypointList.Add (apronTurn3);
+            break;
+        }
+    }
+
+    public override void setFlightPhase(){
+        aircraft.flightPhase = FlightPhase.taxiShort;
+    }
+}

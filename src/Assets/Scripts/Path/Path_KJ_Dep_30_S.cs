@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class Path_KJ_Dep_30_S : AircraftPath
+{
+
+    Transform pathPoint;
+
+    // Use this for initialization
+    protected override void Awake()
+    {
+        base.Go();
+
+        runwayAlignment = 292.5f;
+
+        path = "Dep_30_S"; // this name must be the same as the name of the outermost GameObject holding the path meshes
+
+        // create the points on the path
+        pathPoint = GameObject.Find(path + "/pushbackStop6").transform;
+        pushbackStop6 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/pushbackStop7").transform;
+        pushbackStop7 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/apronTurn1").transform;
+        apronTurn1 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/holdShortLine").transform;
+        holdShortLine = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/pastHoldShortLine").transform;
+        pastHoldShortLine = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/turnToLineUp").transform;
+        turnToLineUp = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/lineUp").transform;
+        lineUp = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/accelerate").transform;
+        accelerate = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/rotate_s").transform;
+        rotate_s = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/rotate_m").transform;
+        rotate_m = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/rotate_l").transform;
+        rotate_l = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/departureTurn").transform;
+        departureTurn = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/endOfPath1").transform;
+        endOfPath1 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/endOfPath2").transform;
+        endOfPath2 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        // from the two possible endPaths, pick one at random
+        if (UnityEngine.Random.value < 0.5f)
+        {
+            endOfPath = endOfPath1;
+        }
+        else
+        {
+            endOfPath = endOfPath2;
+        }
+
+        // add points from various positions of points
+        waypointList = new List<Waypoint>();
+
+        addGateWaypoints();
+
+        // waypoints common to all flights
+        Waypoint[] commonWaypoints = { apronTurn1, holdShortLine, 
+            pastHoldShortLine, turnToLineUp, lineUp, accelerate,
+            rotate_s, rotate_m, rotate_l, departureTurn, 
+            endOfPath};
+
+        waypointList.AddRange(commonWaypoints);
+
+        aircraft.runwayUsing = "30";
+        aircraft.runwayCrossing = "99C";
+    }
+
+    public override void addGateWaypoints()
+    {
+        switch (aircraft.gate)
+        {
+            case 1:
+                waypointList.Add(pushbackStop1);
+                waypointList.Add(apronTurn1);
+                break;
+            case 2:
+                waypointList.Add(pushbackStop2);
+                waypointList.Add(apronTurn1);
+                break;
+            case 3:
+                waypointList.Add(pushbackStop3);
+                break;
+            case 4:
+                waypointList.Add(pushbackStop4);
+                break;
+            case 5:
+                waypointList.Add(pushbackStop5);
+                waypointList.Add(apronTurn2);
+                break;
+            case 6:
+                waypointList.Add(pushbackStop6);
+                break;
+            case 7:
+                waypointList.Add(pushbackStop7);
+                break;
+            case 8:
+                waypointList.Add(pushbackStop8);
+                break;
+            case 9:
+                waypointList.Add(pushbackStop9);
+                break;
+        }
+    }
+
+    public override void setFlightPhase()
+    {
+        aircraft.flightPhase = FlightPhase.taxiOut;
+    }
+
+}

@@ -1,0 +1,176 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Path_TO_Arr_15 : AircraftPath {
+	
+	Transform pathPoint;
+
+	public Path_TO_Arr_15(){}
+	
+	protected override void Awake(){
+		base.Go();
+		runwayAlignment=150;
+		path="Arr_15";
+
+		pathPoint = GameObject.Find(path+"/ld").transform;
+		ld = new Waypoint(pathPoint.position.x,pathPoint.position.y,pathPoint.position.z,pathPoint.name);
+		
+		pathPoint = GameObject.Find(path+"/lb").transform;
+		lb = new Waypoint(pathPoint.position.x,pathPoint.position.y,pathPoint.position.z,pathPoint.name);
+
+		pathPoint = GameObject.Find(path+"/finalLb").transform;
+		finalLb = new Waypoint(pathPoint.position.x,pathPoint.position.y,pathPoint.position.z,pathPoint.name);
+
+		pathPoint = GameObject.Find(path+"/rd").transform;
+		rd = new Waypoint(pathPoint.position.x,pathPoint.position.y,pathPoint.position.z,pathPoint.name);
+		
+		pathPoint = GameObject.Find(path+"/rb").transform;
+		rb = new Waypoint(pathPoint.position.x,pathPoint.position.y,pathPoint.position.z,pathPoint.name);
+
+		pathPoint = GameObject.Find(path+"/finalRb").transform;
+		finalRb = new Waypoint(pathPoint.position.x,pathPoint.position.y,pathPoint.position.z,pathPoint.name);
+
+		pathPoint = GameObject.Find(path+"/final").transform;
+		final = new Waypoint(pathPoint.position.x,aircraft.elevation,pathPoint.position.z,pathPoint.name);
+		
+		pathPoint = GameObject.Find(path+"/final2").transform;
+		final2 = new Waypoint(pathPoint.position.x,aircraft.elevation,pathPoint.position.z,pathPoint.name);
+
+		pathPoint = GameObject.Find(path+"/final3").transform;
+		final3 = new Waypoint(pathPoint.position.x,aircraft.elevation,pathPoint.position.z,pathPoint.name);
+		
+		pathPoint = GameObject.Find(path+"/threshold").transform;
+		threshold = new Waypoint(pathPoint.position.x,aircraft.elevation,pathPoint.position.z,pathPoint.name);
+		
+		pathPoint = GameObject.Find(path+"/delayDeceleration").transform;
+		delayDeceleration = new Waypoint(pathPoint.position.x,aircraft.elevation,pathPoint.position.z,pathPoint.name);
+
+		pathPoint = GameObject.Find(path+"/decelerateForExit").transform;
+		decelerateForExit = new Waypoint(pathPoint.position.x,aircraft.elevation,pathPoint.position.z,pathPoint.name);
+
+		pathPoint = GameObject.Find(path+"/exit").transform;
+		exit = new Waypoint(pathPoint.position.x,aircraft.elevation,pathPoint.position.z,pathPoint.name);
+
+		pathPoint = GameObject.Find(path+"/makeAircraftATaxiShort").transform;
+		makeAircraftATaxiShort = new Waypoint(pathPoint.position.x,aircraft.elevation,pathPoint.position.z,pathPoint.name);
+		
+		pathPoint = GameObject.Find(path+"/turn1").transform;
+		turn1 = new Waypoint(pathPoint.position.x,aircraft.elevation,pathPoint.position.z,pathPoint.name);
+
+		pathPoint = GameObject.Find(path+"/holdForOther").transform;
+		holdForOther = new Waypoint(pathPoint.position.x,aircraft.elevation,pathPoint.position.z,pathPoint.name);
+
+		pathPoint = GameObject.Find(path+"/pastHoldForOther").transform;
+		pastHoldForOther = new Waypoint(pathPoint.position.x,aircraft.elevation,pathPoint.position.z,pathPoint.name);
+
+		pathPoint = GameObject.Find(path+"/turn2").transform;
+		turn2 = new Waypoint(pathPoint.position.x,aircraft.elevation,pathPoint.position.z,pathPoint.name);
+		
+		pathPoint = GameObject.Find(path+"/turn3").transform;
+		turn3 = new Waypoint(pathPoint.position.x,aircraft.elevation,pathPoint.position.z,pathPoint.name);
+		
+		pathPoint = GameObject.Find(path+"/parkingQueue").transform;
+		parkingQueue = new Waypoint(pathPoint.position.x,aircraft.elevation,pathPoint.position.z,pathPoint.name);
+		
+		pathPoint = GameObject.Find(path+"/gateAlign1").transform;
+		gateAlign1 = new Waypoint(pathPoint.position.x,aircraft.elevation,pathPoint.position.z,pathPoint.name);
+		
+		pathPoint = GameObject.Find(path+"/gateAlign2").transform;
+		gateAlign2 = new Waypoint(pathPoint.position.x,aircraft.elevation,pathPoint.position.z,pathPoint.name);
+		
+		pathPoint = GameObject.Find(path+"/gateAlign3").transform;
+		gateAlign3 = new Waypoint(pathPoint.position.x,aircraft.elevation,pathPoint.position.z,pathPoint.name);
+
+		pathPoint = GameObject.Find(path+"/gateAlign4").transform;
+		gateAlign4 = new Waypoint(pathPoint.position.x,aircraft.elevation,pathPoint.position.z,pathPoint.name);
+
+		pathPoint = GameObject.Find(path+"/gateAlign1B").transform;
+		gateAlign1B = new Waypoint(pathPoint.position.x,aircraft.elevation,pathPoint.position.z,pathPoint.name);
+		
+		pathPoint = GameObject.Find(path+"/gateAlign2B").transform;
+		gateAlign2B = new Waypoint(pathPoint.position.x,aircraft.elevation,pathPoint.position.z,pathPoint.name);
+		
+		pathPoint = GameObject.Find(path+"/gateAlign3B").transform;
+		gateAlign3B = new Waypoint(pathPoint.position.x,aircraft.elevation,pathPoint.position.z,pathPoint.name);
+		
+		pathPoint = GameObject.Find(path+"/gateAlign4B").transform;
+		gateAlign4B = new Waypoint(pathPoint.position.x,aircraft.elevation,pathPoint.position.z,pathPoint.name);
+		
+		pathPoint = GameObject.Find(path+"/gateStop1").transform;
+		gateStop1 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x,aircraft.aircraftType,5),aircraft.elevation,AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z,aircraft.aircraftType,5),pathPoint.name);
+		
+		pathPoint = GameObject.Find(path+"/gateStop2").transform;
+		gateStop2 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x,aircraft.aircraftType,350),aircraft.elevation,AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z,aircraft.aircraftType,350),pathPoint.name);
+		
+		pathPoint = GameObject.Find(path+"/gateStop3").transform;
+		gateStop3 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x,aircraft.aircraftType,350),aircraft.elevation,AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z,aircraft.aircraftType,350),pathPoint.name);
+		
+		pathPoint = GameObject.Find(path+"/gateStop4").transform;
+		gateStop4 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x,aircraft.aircraftType,350),aircraft.elevation,AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z,aircraft.aircraftType,350),pathPoint.name);
+		
+		waypointList = new List<Waypoint>();
+		addNearestCircuitPointsToList();
+		
+		checkForCone();
+		
+		Waypoint[] waypointArray = {final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit, makeAircraftATaxiShort, turn1, holdForOther,
+			pastHoldForOther, turn2, turn3, parkingQueue};
+
+		waypointList.AddRange(waypointArray);
+		aircraft.elevation=0;
+		aircraft.apron=1;
+		aircraft.runwayUsing="15";
+		aircraft.runwayCrossing="06";
+	}
+
+	protected override void Update () {
+		base.Update();
+	}
+	
+	public override void addGateWaypoints(){
+		switch(aircraft.gate){
+		case 1:
+			waypointList.Add (gateAlign1);
+			waypointList.Add (gateStop1);
+			break;
+		case 2:
+			waypointList.Add (gateAlign2);
+			waypointList.Add (gateStop2);
+			break;
+		case 3:
+			waypointList.Add (gateAlign3);
+			waypointList.Add (gateStop3);
+			break;
+		case 4:
+			waypointList.Add (gateAlign4);
+			waypointList.Add (gateStop4);
+			break;
+		case 5:
+			break;
+		case 6:
+			break;
+		case 7:
+			break;
+		case 8:
+			break;
+		case 9:
+			break;
+		default:
+			break;
+		}
+	}
+
+	public override void checkForCone(){
+		aircraft.flightPhase = FlightPhase.downWind;
+		if(directPoint(final)>90 && directPoint(final)<210){
+			waypointList.RemoveAt(0);
+			waypointList.RemoveAt(0);
+			aircraft.flightPhase = FlightPhase.baseLeg;
+		}
+		else if(directPoint(final)>50 && directPoint(final)<250){
+			waypointList.RemoveAt(0);
+			aircraft.flightPhase = FlightPhase.baseLeg;
+		}
+		aircraft.changingRunways = false;
+	}
+}

@@ -1,0 +1,153 @@
+using UnityEngine;
+
+public class Path_TO_Dep_33 : AircraftPath
+{
+    private Transform pathPoint;
+
+    public Path_TO_Dep_33()
+    {
+
+
+    }
+
+
+    protected override void Awake()
+    {
+
+        base.Go();
+
+        runwayAlignment = 330.0f;
+
+        path = "Dep_33";
+
+
+        pathPoint = GameObject.Find(path + "/pushbackStop1").transform;
+        pushbackStop1 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/pushbackStop2").transform;
+        pushbackStop2 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/pushbackStop3").transform;
+        pushbackStop3 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/pushbackStop4").transform;
+        pushbackStop4 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+
+
+        pathPoint = GameObject.Find(path + "/turn1").transform;
+        turn1 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/holdForOther").transform;
+        holdForOther = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/pastHoldForOther").transform;
+        pastHoldForOther = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/turn2").transform;
+        turn2 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/turn3").transform;
+        turn3 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/holdShortLine").transform;
+        holdShortLine = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/pastHoldShortLine").transform;
+        pastHoldShortLine = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/turnToLineUp").transform;
+        turnToLineUp = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/lineUp").transform;
+        lineUp = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/accelerate").transform;
+        accelerate = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/rotate_s").transform;
+        rotate_s = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/rotate_m").transform;
+        rotate_m = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/rotate_l").transform;
+        rotate_l = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/departureTurn").transform;
+        departureTurn = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/endOfPath1").transform;
+        endOfPath1 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/endOfPath2").transform;
+        endOfPath2 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+
+        if (Random.value < 0.5f)
+            endOfPath = endOfPath1;
+        else
+            endOfPath = endOfPath2;
+
+        waypointList = new System.Collections.Generic.List<Waypoint>();
+               
+        this.addGateWaypoints();
+
+        Waypoint[] waypointArray = { turn1, holdForOther, pastHoldForOther, turn2, turn3, holdShortLine, pastHoldShortLine, turnToLineUp, lineUp, accelerate, rotate_s, 
+                                    rotate_m, rotate_l, departureTurn, endOfPath };
+
+        waypointList.AddRange(waypointArray);
+
+        aircraft.runwayUsing = "33";
+        aircraft.runwayCrossing = "26";
+    }
+
+
+
+
+    public override void addGateWaypoints()
+    {
+        switch (aircraft.gate)
+        {
+            case 1:
+                waypointList.Add(pushbackStop1);
+                break;
+
+            case 2:
+                waypointList.Add(pushbackStop2);
+                break;
+
+            case 3:
+                waypointList.Add(pushbackStop3);
+                break;
+
+            case 4:
+                waypointList.Add(pushbackStop4);
+                break;
+
+            case 5:
+                break;
+
+            case 6:
+                break;
+
+            case 7:
+                break;
+
+            case 8:
+                break;
+
+            case 9:
+                break;
+
+
+        }
+    }
+
+
+
+    public override void setFlightPhase()
+    {
+        aircraft.flightPhase = FlightPhase.taxiShort;
+    }
+
+}

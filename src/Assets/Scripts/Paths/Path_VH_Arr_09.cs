@@ -1,0 +1,145 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+
+public class Path_VH_Arr_09 : AircraftPath {
+
+
+    private Transform pathPoint;
+
+    // Use this for initialization
+    protected override void Awake() {
+        Go();
+
+        runwayAlignment = 90;
+        path = "Arr_09";
+
+        pathPoint = GameObject.Find(path + "/ld").transform;
+        ld = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/lb").transform;
+        lb = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/finalLb").transform;
+        finalLb = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/rd").transform;
+        rd = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/rb").transform;
+        rb = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/finalRb").transform;
+        finalRb = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/final").transform;
+        final = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/final2").transform;
+        final2 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/final3").transform;
+        final3 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/threshold").transform;
+        threshold = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/delayDeceleration").transform;
+        delayDeceleration = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/decelerateForExit").transform;
+        decelerateForExit = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/exit").transform;
+        exit = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/makeAircraftATaxiShort").transform;
+        makeAircraftATaxiShort = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/holdForOther").transform;
+        holdForOther = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/pastHoldForOther").transform;
+        pastHoldForOther = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/parkingQueue").transform;
+        parkingQueue = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/gateAlign1").transform;
+        gateAlign1 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/gateAlign2").transform;
+        gateAlign2 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/gateAlign3").transform;
+        gateAlign3 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/gateAlign4").transform;
+        gateAlign4 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/gateAlign1B").transform;
+        gateAlign1B = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/gateAlign2B").transform;
+        gateAlign2B = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/gateAlign3B").transform;
+        gateAlign3B = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+        pathPoint = GameObject.Find(path + "/gateAlign4B").transform;
+        gateAlign4B = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/gateStop1").transform;
+        gateStop1 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 73.0f),
+        aircraft.elevation,
+        AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType, 73.0f), pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/gateStop2").transform;
+        gateStop2 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 87.0f),
+        aircraft.elevation,
+        AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType, 87.0f), pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/gateStop3").transform;
+        gateStop3 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 166.0f),
+        aircraft.elevation,
+        AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType, 166.0f), pathPoint.name);
+
+        pathPoint = GameObject.Find(path + "/gateStop4").transform;
+        gateStop4 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 226.0f),
+        aircraft.elevation,
+        AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType, 226.0f), pathPoint.name);
+
+        waypointList = new List<Waypoint>();
+
+
+        addNearestCircuitPointsToList();
+
+        checkForCone();
+
+        Waypoint[] arr = {final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit,
+            makeAircraftATaxiShort, holdForOther, pastHoldForOther, parkingQueue
+        };
+
+
+        waypointList.AddRange(arr);
+
+        aircraft.elevation = 0;
+        aircraft.apron = 1;
+
+        aircraft.runwayUsing = "09";
+
+        aircraft.runwayCrossing = "17";
+
+
+        //end VH_Arr_09
+    }
+
+    // Update is called once per frame
+    protected override void Update() {
+        base.Update();
+    }
+
+    public override void addGateWaypoints() {
+        switch (aircraft.gate) {
+            case 1: waypointList.Add(gateAlign1); waypointList.Add(gateAlign1B); waypointList.Add(gateStop1); break;
+            case 2: waypointList.Add(gateAlign2); waypointList.Add(gateAlign2B); waypointList.Add(gateStop2); break;
+            case 3: waypointList.Add(gateAlign3); waypointList.Add(gateAlign3B); waypointList.Add(gateStop3); break;
+            case 4: waypointList.Add(gateAlign4); waypointList.Add(gateAlign4B); waypointList.Add(gateStop4); break;
+            default: break;
+        }
+    }
+
+    public override void checkForCone() {
+        aircraft.flightPhase = FlightPhase.downWind;
+        if (directPoint(final) > 30 && directPoint(final) < 150) {
+            waypointList.RemoveAt(0);
+            waypointList.RemoveAt(0);
+            aircraft.flightPhase = FlightPhase.baseLeg;
+        }
+
+        else if (directPoint(final) > 350 || directPoint(final) < 190) {
+            waypointList.RemoveAt(0);
+            aircraft.flightPhase = FlightPhase.baseLeg;
+        }
+        aircraft.changingRunways = false;
+    }
+
+}

@@ -1,0 +1,198 @@
+// cameraScript adapted for the sky.
+// handles camera panning using mouse or keyboard
+using UnityEngine;
+using UnityEngine.UI;
+
+public class CameraScriptSky : MonoBehaviour
+{
+		// Members
+		private float mouseSensitivity = 0.15f;
+		private Vector3 lastPosition;
+
+		private Camera cam;
+		private Main main;
+		private float rotationValue;
+		public bool shiftKeyIsDown = false;
+		private Slider cameraSlider;
+
+		// check controller sensitivity preferences
+		private void Start ()
+		{
+				cam = transform.GetComponent<Camera> ();
+				cameraSlider = GameObject.Find ("cameraSlider").GetComponent<Slider> ();
+				main = GameObject.Find ("main").GetComponent<Main> ();
+				if (GameManager.swipeDirection == swipeDir.natural) {
+						rotationValue = 1;
+				} else {
+						rotationValue = -1;
+				}
+		}
+
+		public void resetSwipeDirection() {
+				if (GameManager.swipeDirection == swipeDir.natural) {
+						rotationValue = 1;
+				} else {
+						rotationValue = -1;
+				}
+		}
+
+		// check user input
+		private void Update ()
+		{
+
+				// make sensitivity lessen if zoomed in
+				mouseSensitivity = (0.15f / (40f / Camera.main.fieldOfView));
+
+				if (GameManager.twoFingers)
+						return;
+
+				// camera doesnt work if there are gestures on the screen
+				if (Input.touchCount >= 2) {
+						return;
+				}
+				// camera doesnt work if it is disabled
+				if (cam.enabled == false) {
+						return;
+				}
+				// camera doesnt work if the settings window is active
+				if (main.settingsWindowActive) {
+						return;
+				}
+				// camera doesnt work if the camera drawer is active
+				if (main.cameraDrawerActive) {
+						return;
+				}
+
+				// make sure mouse aint clicking the bottom left 40 x 300 screen pixels
+				// the exit arrow was getting caught in the swipe gesture
+				if (Input.GetMouseButtonDown (0)) {
+						if (Input.mousePosition.x < 40 && Input.mousePosition.y < 300)
+								return;
+						
+						lastPosition = Input.mousePosition;
+						
+						// fixes issue where the inner mobile cam swipe direction doesnt update until second swipe
+						//     was because swipeDirection variable is static and not being updated on runtime after settings screen change
+						resetSwipeDirection();
+				}
+
+
+				if (Input.GetMouseButton (0)) {
+						
+						// make sure mouse aint clicking the bottom left 40 x 300 screen pixels
+						// the exit arrow was getting caught in the swipe gesture
+						if (Input.mousePosition.x < 40 && Input.mousePosition.y < 300)
+								return;
+						
+						Vector3 delta = Input.mousePosition - lastPosition;
+						
+						transform.Rotate (0f, -(rotationValue * (delta.x * mouseSensitivity)), 0f, Space.World);
+						transform.Rotate ((rotationValue * (delta.y * mouseSensitivity)), 0f, 0f, Space.Self);
+						lastPosition = Input.mousePosition;
+				}
+		
+		
+				if (Input.GetAxis ("Mouse ScrollWheel") < 0) {
+						Camera.main.fieldOfView -= Input.GetAxis ("Mouse ScrollWheel") * 20.0f;
+				}
+				if (Input.GetAxis ("Mouse ScrollWheel") > 0) {
+						Camera.main.fieldOfView -= Input.GetAxis ("Mouse ScrollWheel") * 20.0f;
+				}
+		
+		
+				if (Camera.main.fieldOfView > 65) {
+						Camera.main.fieldOfView = 65.0f;
+				} else if (Camera.main.fieldOfView < 15) {
+						Camera.main.fieldOfView = 15.0f;
+				}
+		
+				if (cameraSlider != null) {
+						cameraSlider.value = Camera.main.fieldOfView;
+				}
+
+				if (Input.GetKeyDown (KeyCode.LeftShift)) {
+						shiftKeyIsDown = true;
+				} else if (Input.GetKeyUp (KeyCode.LeftShift)) {
+						shiftKeyIsDown = false;
+				}
+		
+				if (Input.GetKeyDown (KeyCode.RightShift)) {
+						shiftKeyIsDown = true;
+				} else if (Input.GetKeyUp (KeyCode.RightShift)) {
+						shiftKeyIsDown = false;
+				}
+
+				// if shift held down camera acts as a drone
+				droneAction ();
+				panWithKeyboard ();
+		}
+
+		// if shift is held down camera acts as a flying drone
+		public void droneAction ()
+		{
+				if (!shiftKeyIsDown) {
+						return;
+				} 
+
+				// move floating camera position with 'wasd';
+				if (Input.GetKey ("w")) {
+						transform.position += transform.forward * 10.0f;
+				}
+				if (Input.GetKey ("s")) {
+						transform.position += -transform.forward * 10.0f;
+				}
+				if (Input.GetKey ("a")) {
+						transform.position += -transform.right * 10.0f;
+				}
+				if (Input.GetKey ("d")) {
+						transform.position += transform.right * 10.0f;
+				}
+		}
+
+		// pan the camera with keyboard
+		public void panWithKeyboard ()
+		{
+				if (shiftKeyIsDown) {
+						return;
+				} 
+
+				// stop camera looking through the ground
+				if (transform.parent.transform.localEulerAngles.z > 2) {
+						if (transform.parent.transform.localEulerAngles.z < 180) {
+								return;
+						}
+				}
+				
+				if (transform.parent.transform.localEulerAngles.z < 358) {
+						if (transform.parent.transform.localEulerAngles.z > 180) {
+								return;
+						}
+				}
+
+				// pan up with 'w' key 
+				if (Input.GetKey ("w") || Input.GetKey ("up")) {
+						transform.Rotate (-1F, 0f, 0f, Space.Self);	
+
+				}
+
+				// pan down with 's' key	
+				if (Input.GetKey ("s") || Input.GetKey ("down")) {
+						transform.Rotate (1F, 0f, 0f, Space.Self);
+				}
+		
+				// pan left with 'a' key	
+				if (Input.GetKey ("a") || Input.GetKey ("left")) {
+						transform.Rotate (0F, -2F, 0f, Space.World);
+				}
+		
+				// pan right with 'd' key	
+				if (Input.GetKey ("d") || Input.GetKey ("right")) {
+						transform.Rotate (0F, 2F, 0f, Space.World);
+						
+				}
+
+				// stop camera rotation along Z axis
+				transform.localEulerAngles = new Vector3 (transform.localEulerAngles.x, transform.localEulerAngles.y, 0f);
+				transform.eulerAngles = new Vector3 (transform.eulerAngles.x, transform.eulerAngles.y, 0f);
+		}
+}

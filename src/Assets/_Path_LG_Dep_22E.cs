@@ -1,0 +1,121 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Path_LG_Dep_22E : AircraftPath {
+	Transform pathPoint;
+	
+	public Path_LG_Dep_22E() {
+	}
+
+	protected override void Awake() {
+		base.Go();
+		
+		runwayAlignment = 212;
+		path = "Dep_22_E";
+		
+		pathPoint = GameObject.Find(path + "/pushbackStop9").transform;
+		pushbackStop9 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		
+		pathPoint = GameObject.Find(path + "/pushbackStop6").transform;
+		pushbackStop6 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		
+		pathPoint = GameObject.Find(path + "/pushbackStop7").transform;
+		pushbackStop7 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		
+		pathPoint = GameObject.Find(path + "/pushbackStop8").transform;
+		pushbackStop8 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		
+		pathPoint = GameObject.Find(path + "/apronTurn1").transform;
+		apronTurn1 = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		
+		pathPoint = GameObject.Find(path + "/turn1").transform;
+		turn1 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		
+		pathPoint = GameObject.Find(path + "/turn2").transform;
+		turn2 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		
+		pathPoint = GameObject.Find(path + "/turn3").transform;
+		turn3 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		
+		pathPoint = GameObject.Find(path + "/holdForOther").transform;
+		holdForOther = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		
+		pathPoint = GameObject.Find(path + "/pastHoldForOther").transform;
+		pastHoldForOther = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/turn4").transform;
+		turn4 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/holdShortLine").transform;
+		holdShortLine = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/pastHoldShortLine").transform;
+		pastHoldShortLine = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/turnToLineUp").transform;
+		turnToLineUp = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/lineUp").transform;
+		lineUp = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/accelerate").transform;
+		accelerate = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/rotate_s").transform;
+		rotate_s = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/rotate_m").transform;
+		rotate_m = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/rotate_l").transform;
+		rotate_l = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/departureTurn").transform;
+		departureTurn = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/endOfPath1").transform;
+		endOfPath1 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/endOfPath2").transform;
+		endOfPath2 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		if (Random.value < 0.5f) {
+			endOfPath = endOfPath1;
+		} else {
+			endOfPath = endOfPath2;
+		}
+
+		waypointList = new List<Waypoint>();
+
+		addGateWaypoints();
+		Waypoint[] waypoints = {turn1, turn2, turn3, holdForOther, pastHoldForOther, turn4, holdShortLine,
+								pastHoldShortLine, turnToLineUp, lineUp, accelerate, rotate_s, rotate_m,
+								rotate_l, departureTurn, endOfPath};
+		waypointList.AddRange(waypoints);
+
+		aircraft.runwayUsing = "22";
+		aircraft.runwayCrossing = "13";
+	}
+	
+	public override void addGateWaypoints() {
+		switch (aircraft.gate) {
+			case 6:
+				waypointList.Add(pushbackStop6);
+				waypointList.Add(apronTurn1);
+				break;
+			case 7:
+				waypointList.Add(pushbackStop7);
+				break;
+			case 8:
+				waypointList.Add(pushbackStop8);
+				break;
+			case 9:
+				waypointList.Add(pushbackStop9);
+				break;
+		}
+	}
+	
+	public override void setFlightPhase() {
+		aircraft.flightPhase = FlightPhase.taxiShort;
+	}
+}

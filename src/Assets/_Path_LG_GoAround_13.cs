@@ -1,0 +1,25 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class Path_LG_GoAround_13 : AircraftPath {
+	Transform pathPoint;
+	
+	public Path_LG_GoAround_13() {
+	}
+
+	protected override void Awake() {
+		base.Go();
+		
+		path = "Arr_13_E";
+		
+		pathPoint = GameObject.Find(path + "/goAroundEndOfPath").transform;
+		goAroundEndOfPath = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		
+		waypointList = new List<Waypoint>();
+		
+		waypointList.Add(goAroundEndOfPath);
+		
+		aircraft.runwayUsing = "13";
+		aircraft.runwayCrossing = "99C";
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class SpinEnginesY : MonoBehaviour
+{
+
+	// Use this for initialization
+	void Start () {
+		InvokeRepeating("UpdateTest", 0.03f, 0.03f);
+	}
+	
+	void UpdateTest()
+	{
+		transform.Rotate(0, 600 * Time.deltaTime, 0);
+	}
+}

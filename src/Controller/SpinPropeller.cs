@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class SpinPropeller : MonoBehaviour{
+    public GameObject propeller;
+    public float speed;
+    public Aircraft aircraft;
+
+    // Use this for initialization
+    void Start () {
+        speed = 0f;
+        InvokeRepeating("UpdateTest", 0.03f, 0.03f);
+    }
+
+    void UpdateTest()
+    {
+        speed = Mathf.Lerp(speed, aircraft.targetPropSpeed, 0.1f * Time.deltaTime);
+        propeller.transform.Rotate(0, 0, speed * Time.deltaTime);
+    }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class SpinPropellers_DHC6 : MonoBehaviour{
+    public GameObject leftPropeller;
+    public GameObject rightPropeller;
+    public float speed;
+    public Aircraft aircraft;
+
+    // Use this for initialization
+    void Start () {
+        speed = 0f;
+        InvokeRepeating("UpdateTest", 0.03f, 0.03f);
+    }
+
+    void UpdateTest()
+    {
+        speed = Mathf.Lerp(speed, aircraft.targetPropSpeed, 0.1f * Time.deltaTime);
+        leftPropeller.transform.Rotate(0, 0, speed * Time.deltaTime);
+        rightPropeller.transform.Rotate(0, 0, speed * Time.deltaTime);
+    }
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+
+public class Path_RM_GoAround_03 : AircraftPath {
+    private Transform pathPoint;
+    public Path_RM_GoAround_03() {
+
+    }
+    protected override void Awake() {
+        Go();
+        path = "Arr_03";
+        pathPoint = GameObject.Find(path+ "/goAroundEndOfPath").transform;
+        goAroundEndOfPath = new Waypoint(
+            pathPoint.position.x, 
+            aircraft.elevation,
+            pathPoint.position.z,
+            pathPoint.name);
+        waypointList = new List<Waypoint>();
+        waypointList.Add(goAroundEndOfPath);
+        aircraft.runwayUsing = "03";
+        aircraft.runwayCrossing = "99C";
+    }
+}

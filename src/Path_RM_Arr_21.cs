@@ -1,0 +1,149 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class Path_RM_Arr_21 : AircraftPath
+{
+	private Transform pathPoint;
+
+	protected override void Awake()
+	{
+		base.Go();
+		
+		runwayAlignment = 215;
+		path = "Arr_21";
+
+		pathPoint = GameObject.Find (path + "/ld").transform; 
+		ld = new Waypoint (pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/lb").transform;  
+		lb = new Waypoint (pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/finalLb").transform;  
+		finalLb = new Waypoint (pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find (path + "/rd").transform; 
+		rd = new Waypoint (pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/rb").transform;  
+		rb = new Waypoint (pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/finalRb").transform;  
+		finalRb = new Waypoint (pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find (path + "/final").transform; 	
+		final = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/final2").transform; 	
+		final2 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/final3").transform; 	
+		final3 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find (path + "/threshold").transform;	
+		threshold = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find (path + "/delayDeceleration").transform;	
+		delayDeceleration = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/decelerateForExit").transform;	
+		decelerateForExit = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find (path + "/exit").transform;	
+		exit = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/makeAircraftATaxiShort").transform;	
+		makeAircraftATaxiShort = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/turn1").transform;	
+		turn1 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/holdForOther1").transform;	
+		holdForOther1 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/pastHoldForOther1").transform;	
+		pastHoldForOther1 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/holdForOther2").transform;	
+		holdForOther2 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/pastHoldForOther2").transform;	
+		pastHoldForOther2 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/parkingQueue").transform;	
+		parkingQueue = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find (path + "/gateAlign1").transform;	
+		gateAlign1 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/gateAlign2").transform;	
+		gateAlign2 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/gateAlign3").transform;	
+		gateAlign3 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/gateAlign4").transform;	
+		gateAlign4 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find (path + "/gateStop1").transform;	
+		gateStop1 = new Waypoint (AdjustPositionByAngle.adjustGateStopX (pathPoint.position.x, aircraft.aircraftType, 35), aircraft.elevation, 
+								AdjustPositionByAngle.adjustGateStopZ (pathPoint.position.z, aircraft.aircraftType, 35), pathPoint.name);
+		pathPoint = GameObject.Find (path + "/gateStop2").transform;	
+		gateStop2 = new Waypoint (AdjustPositionByAngle.adjustGateStopX (pathPoint.position.x, aircraft.aircraftType, 35), aircraft.elevation, 
+								AdjustPositionByAngle.adjustGateStopZ (pathPoint.position.z, aircraft.aircraftType, 35), pathPoint.name);
+		pathPoint = GameObject.Find (path + "/gateStop3").transform;	
+		gateStop3 = new Waypoint (AdjustPositionByAngle.adjustGateStopX (pathPoint.position.x, aircraft.aircraftType, 35), aircraft.elevation, 
+								AdjustPositionByAngle.adjustGateStopZ (pathPoint.position.z, aircraft.aircraftType, 35), pathPoint.name);
+		pathPoint = GameObject.Find (path + "/gateStop4").transform;	
+		gateStop4 = new Waypoint (AdjustPositionByAngle.adjustGateStopX (pathPoint.position.x, aircraft.aircraftType, 35), aircraft.elevation, 
+								AdjustPositionByAngle.adjustGateStopZ (pathPoint.position.z, aircraft.aircraftType, 35), pathPoint.name);
+
+		waypointList = new List <Waypoint> ();
+
+		addNearestCircuitPointsToList ();
+		checkForCone ();
+
+		Waypoint[] finalParts = new Waypoint[] {final, final2, final3, threshold, 
+												delayDeceleration, decelerateForExit, 
+												exit, makeAircraftATaxiShort, turn1,
+												holdForOther1, pastHoldForOther1,
+												holdForOther2, pastHoldForOther2, parkingQueue};
+		
+		waypointList.AddRange (finalParts);
+
+		aircraft.elevation = 0;
+		aircraft.apron = 1;
+
+		aircraft.runwayUsing = "21";
+		aircraft.runwayCrossing = "12R";
+		aircraft.runwayCrossing2 = "12L";
+	}
+
+    // Update is called once per frame
+    protected override void Update ()
+	{
+		base.Update ();
+	}
+
+	public override void addGateWaypoints ()
+	{
+		switch (aircraft.gate) {
+		case 1:
+			waypointList.Add (gateAlign1);
+			waypointList.Add (gateStop1);
+			break;
+		case 2:
+			waypointList.Add (gateAlign2);
+			waypointList.Add (gateStop2);
+			break;
+		case 3:
+			waypointList.Add (gateAlign3);
+			waypointList.Add (gateStop3);
+			break;
+		case 4:
+			waypointList.Add (gateAlign4);
+			waypointList.Add (gateStop4);
+			break;
+		default:
+			break;
+		}
+	}
+
+	public override void checkForCone ()
+	{
+		aircraft.flightPhase = FlightPhase.downWind;
+
+		if (directPoint (final) > 155 && directPoint (final) < 275) {
+			waypointList.RemoveAt (0);
+			waypointList.RemoveAt (0);
+			aircraft.flightPhase = FlightPhase.baseLeg;
+		} else if (directPoint (final) > 115 && directPoint (final) < 315) {
+			waypointList.RemoveAt (0);
+			aircraft.flightPhase = FlightPhase.baseLeg;
+		}
+
+		aircraft.changingRunways = false;
+	}
+}
