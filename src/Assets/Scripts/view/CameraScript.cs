@@ -20,7 +20,7 @@ public class CameraScript : MonoBehaviour
 				cameraSlider = GameObject.Find ("cameraSlider").GetComponent<Slider> ();
 				cam = transform.GetComponent<Camera> ();
 				main = GameObject.Find ("main").GetComponent<Main> ();
-				if (GameManager.swipeDirection == swipeDir.natural) {
+				if (GameManager.swipeDirection == SwipeDirection.normal) {
 						rotationValue = 1;
 				} else {
 						rotationValue = -1;
@@ -28,7 +28,7 @@ public class CameraScript : MonoBehaviour
 		}
 
 		public void resetSwipeDirection() {
-				if (GameManager.swipeDirection == swipeDir.natural) {
+				if (GameManager.swipeDirection == SwipeDirection.normal) {
 						rotationValue = 1;
 				} else {
 						rotationValue = -1;

@@ -21,7 +21,7 @@ public class CameraScriptSky : MonoBehaviour
 				cam = transform.GetComponent<Camera> ();
 				cameraSlider = GameObject.Find ("cameraSlider").GetComponent<Slider> ();
 				main = GameObject.Find ("main").GetComponent<Main> ();
-				if (GameManager.swipeDirection == swipeDir.natural) {
+				if (GameManager.swipeDirection == SwipeDirection.normal) {
 						rotationValue = 1;
 				} else {
 						rotationValue = -1;
@@ -29,7 +29,7 @@ public class CameraScriptSky : MonoBehaviour
 		}
 
 		public void resetSwipeDirection() {
-				if (GameManager.swipeDirection == swipeDir.natural) {
+				if (GameManager.swipeDirection == SwipeDirection.normal) {
 						rotationValue = 1;
 				} else {
 						rotationValue = -1;

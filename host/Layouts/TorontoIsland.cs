@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Host
+{
+	public static partial class Layouts
+	{
+		public static readonly Layout TorontoIsland = KingstonJamaica;
+	}
+}
