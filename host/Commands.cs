@@ -24,6 +24,15 @@ namespace Host
 			Engine.Step();
 		}
 
+		// a frame, and one more when it changed the scene, so that the new scene has started
+		private static void Frame()
+		{
+			string scene = Engine.scene;
+			Engine.Step();
+			if (Engine.scene != scene)
+				Engine.Step();
+		}
+
 		// runs one command line; false once the game has quit
 		public bool Run(string line)
 		{
@@ -37,13 +46,13 @@ namespace Host
 				{
 				case "show": Show(); break;
 				case "click": Click(rest); break;
-				case "slide": Find<Slider>(string.Join(" ", words.Skip(1).Take(words.Length - 2))).value = Number(words.Last()); Engine.Step(); break;
-				case "type": Find<InputField>(words[1]).text = string.Join(" ", words.Skip(2)); Engine.Step(); break;
+				case "slide": Find<Slider>(string.Join(" ", words.Skip(1).Take(words.Length - 2))).value = Number(words.Last()); Frame(); break;
+				case "type": Find<InputField>(words[1]).text = string.Join(" ", words.Skip(2)); Frame(); break;
 				case "key": Press(words[1], 0f); break;
 				case "hold": Press(words[1], Number(words[2])); break;
 				case "mouse": Drag(Number(words[1]), Number(words[2]), Number(words[1]), Number(words[2])); break;
 				case "drag": Drag(Number(words[1]), Number(words[2]), Number(words[3]), Number(words[4])); break;
-				case "scroll": Engine.Scroll(Number(words[1])); Engine.Step(); break;
+				case "scroll": Engine.Scroll(Number(words[1])); Frame(); break;
 				case "wait": Engine.Run(Number(words[1])); break;
 				case "quit": Application.Quit(); break;
 				default: output.WriteLine(help); break;
@@ -73,16 +82,16 @@ namespace Host
 			if (!button.interactable)
 				throw new ArgumentException(path + " is not interactable");
 			button.onClick.Invoke();
-			Engine.Step();
+			Frame();
 		}
 
 		private static void Press(string key, float seconds)
 		{
 			Engine.PressKey(key);
-			Engine.Step();
+			Frame();
 			Engine.Run(seconds);
 			Engine.ReleaseKey(key);
-			Engine.Step();
+			Frame();
 		}
 
 		// the left button pressed at one point, moved over a few frames and let go at another
@@ -90,14 +99,14 @@ namespace Host
 		{
 			Engine.MoveMouse(x1, y1);
 			Engine.PressMouse(0);
-			Engine.Step();
+			Frame();
 			for (int i = 1; i <= 5 && (x1 != x2 || y1 != y2); i++)
 			{
 				Engine.MoveMouse(x1 + (x2 - x1) * i / 5f, y1 + (y2 - y1) * i / 5f);
-				Engine.Step();
+				Frame();
 			}
 			Engine.ReleaseMouse(0);
-			Engine.Step();
+			Frame();
 		}
 
 		private static string Quote(string s) { return "\"" + s.Replace("\n", "\\n") + "\""; }
@@ -113,10 +122,14 @@ namespace Host
 				Slider slider = go.GetComponent<Slider>();
 				InputField field = go.GetComponent<InputField>();
 				Aircraft plane = go.GetComponent<Aircraft>();
-				if (text != null && !path.StartsWith("aircraftParent/"))
+				Transform parent = go.transform.parent;
+				if (text != null && !path.StartsWith("aircraftParent/") && (parent == null || parent.GetComponent<Button>() == null))
 					output.WriteLine("text " + path + " " + Quote(text.text));
 				if (button != null)
-					output.WriteLine("button " + path + (button.interactable ? "" : " (disabled)"));
+				{
+					Transform caption = go.transform.Find("Text");
+					output.WriteLine("button " + path + (caption == null ? "" : " " + Quote(caption.GetComponent<Text>().text)) + (button.interactable ? "" : " (disabled)"));
+				}
 				if (slider != null)
 					output.WriteLine("slider " + path + " " + slider.value.ToString(CultureInfo.InvariantCulture));
 				if (field != null)

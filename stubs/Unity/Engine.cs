@@ -128,7 +128,7 @@ namespace StandIn
 				Step();
 		}
 
-		// back to an empty world: no objects (kept ones too), no timers, normal time, no input
+		// back to an empty world: no objects (kept ones too), no timers, normal time, no input, the same random numbers
 		public static void Reset()
 		{
 			foreach (GameObject go in objects.Where(o => o.transform.parent == null).ToList())
@@ -143,6 +143,7 @@ namespace StandIn
 			quitRequested = false;
 			Time.timeScale = 1f;
 			Input.Clear();
+			UnityEngine.Random.Seed(1);
 		}
 
 		// an asset the scene builder keeps to Instantiate from: never updated or found, gone with its scene

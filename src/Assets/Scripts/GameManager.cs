@@ -284,7 +284,7 @@ public class GameManager : MonoBehaviour
 
 	public static void checkForAndSaveCrashAchievements(AirportScript airportScript)
 	{
-		int totalCrashes = PlayerPrefs.GetInt("totalCrashes");
+		int totalCrashes = PlayerPrefs.GetInt("totalCrashes") + 1;
 
 		if (totalCrashes >= 100)
 		{
@@ -332,7 +332,6 @@ public class GameManager : MonoBehaviour
 			}
 		} 
 
-		totalCrashes++;  
 		PlayerPrefs.SetInt("totalCrashes", totalCrashes);
 	}
 

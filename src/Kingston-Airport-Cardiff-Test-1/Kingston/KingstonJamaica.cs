@@ -1211,7 +1211,7 @@ public class KingstonJamaica : AirportScript
             aircraftScript.aircraftLabelText = aircraftLabelList[i].transform.Find("DataTagPanel/SuperText").GetComponent<Text>();
             aircraftScript.aircraftLabelText.text = "READY";
 
-            DoorScript door = gateList[gate].transform.FindChild("PivotArm").GetComponent<DoorScript>();
+            DoorScript door = gateList[gate - 1].transform.FindChild("PivotArm").GetComponent<DoorScript>();
             door.open = false;
 
             GateHeightScript gateHeight = gateList[gate - 1].GetComponent<GateHeightScript>();
