@@ -8,23 +8,23 @@ namespace Host
 		public static readonly Layout KingstonJamaica = new Layout
 		{
 			ox = 5000f, oz = 4700f, axis = 112.5f,
-			tower = new Vector3(2694f, 103.984f, 5926f), thresholdCam = new Vector3(7224f, 30f, 4227f),
+			tower = new Vector3(1500f, 103.984f, 4700f), thresholdCam = new Vector3(7224f, 30f, 4227f),
 			gates = new[] {
-				new[] { 4883.5f, 5237.5f, 22.5f, 205f }, new[] { 5053.1f, 5168.5f, 22.5f, 205f }, new[] { 5222.2f, 5099.8f, 22.5f, 205f },
-				new[] { 5394.1f, 5030.1f, 22.5f, 205f }, new[] { 5563f, 4961f, 22.5f, 205f },
-				new[] { 4993.2f, 4360.7f, 202.5f, 200f }, new[] { 5126.7f, 4314.5f, 202.5f, 200f }, new[] { 5259f, 4268f, 202.5f, 200f }, new[] { 5392f, 4221f, 202.5f, 200f },
+				new[] { 4883.5f, 5237.5f, 22.5f, 230f }, new[] { 5053.1f, 5168.5f, 22.5f, 230f }, new[] { 5222.2f, 5099.8f, 22.5f, 230f },
+				new[] { 5394.1f, 5030.1f, 22.5f, 230f }, new[] { 5563f, 4961f, 22.5f, 230f },
+				new[] { 4993.2f, 4360.7f, 202.5f, 215f }, new[] { 5126.7f, 4314.5f, 202.5f, 215f }, new[] { 5259f, 4268f, 202.5f, 215f }, new[] { 5392f, 4221f, 202.5f, 215f },
 			},
-			runways = new[] { "12 -1800 0 112.5 3600", "30 1800 0 292.5 3600" },
+			runways = new[] { "12 -1800 20 112.5 3600", "30 1800 20 292.5 3600" },
 			spare = new[] { 0f, -3000f },
 			groups = new[] {
-				"Arr_30_N: arrive 30; exit -200 0; turn1 -350 100; turn2 -550 100; parkingQueue -700 250; unused holdForOther pastHoldForOther",
-				"Arr_30_S: arrive 30; exit -200 0; makeAircraftATaxiShort -300 60; turn1 -450 100; turn2 -650 100; turn3 -850 100; holdForOther -1000 100; pastHoldForOther -1000 -110; parkingQueue -700 -110",
-				"Arr_12_N: arrive 12; exit 200 0; turn1 350 100; parkingQueue 550 250",
-				"Arr_12_S: arrive 12; exit -600 0; turn1 -450 -110; parkingQueue -250 -110",
-				"Dep_30_N: depart 30 R 100; push 292.5; apronTurn1 150 250; turn1 750 250; turn2 900 100; unused apronTurn2 apronTurn3 apronTurn4 holdForOther pastHoldForOther",
-				"Dep_30_S: depart 30 L 100; push 292.5; apronTurn1 700 -110",
-				"Dep_12_N: depart 12 L 100; push 112.5; turn1 -750 250; turn2 -950 100",
-				"Dep_12_S: depart 12 L 100; push 112.5; apronTurn1 -300 -110; holdForOther -1000 -110; pastHoldForOther -1000 100; turn1 -1150 100; turn2 -1350 100; turn3 -1550 100",
+				"Arr_30_N: arrive 30; exit -200 20; turn1 -350 120; turn2 -550 120; parkingQueue -750 120; unused holdForOther pastHoldForOther",
+				"Arr_30_S: arrive 30; exit -200 20; makeAircraftATaxiShort -300 80; turn1 -450 120; turn2 -650 120; turn3 -850 120; holdForOther -1000 120; pastHoldForOther -1000 -95; parkingQueue -700 -95",
+				"Arr_12_N: arrive 12; exit 200 20; turn1 350 120; parkingQueue 500 120",
+				"Arr_12_S: arrive 12; exit -600 20; turn1 -450 -95; parkingQueue -250 -95",
+				"Dep_30_N: depart 30 R 100; push 292.5; apronTurn1 150 225; turn1 750 225; turn2 900 120; unused apronTurn2 apronTurn3 apronTurn4 holdForOther pastHoldForOther",
+				"Dep_30_S: depart 30 L 115; push 292.5; apronTurn1 700 -95",
+				"Dep_12_N: depart 12 L 100; push 112.5; turn1 -750 225; turn2 -950 120",
+				"Dep_12_S: depart 12 L 100; push 112.5; apronTurn1 -300 -95; holdForOther -1000 -95; pastHoldForOther -1000 120; turn1 -1150 120; turn2 -1350 120; turn3 -1550 120",
 			},
 		};
 	}
