@@ -46,5 +46,118 @@ namespace Tests
 				Assert.DoesNotContain("Panel_RequestingTaxi", screen);
 			}
 		}
+
+		[Fact]
+		public void DepartureTaxisHoldsLinesUpAndTakesOff()
+		{
+			using (Game game = new Game())
+			{
+				game.Airport("KingstonJamaica", runway30, "ContinuousPlay");
+				game.NoMoreArrivals();
+				Aircraft plane = game.planes.First(p => p.gate == 3);
+				game.Click(plane);
+				game.Run("click Panel_RequestingTaxi/Panel/runwayA");
+				Assert.Equal(FlightPhase.taxiOut, plane.flightPhase);
+				string screen = game.Click(plane);
+				Assert.Contains("button Canvas/Panel_TaxiOut/Panel/HoldShort \"HoldShort\" (disabled)", screen);
+				game.Run("click Panel_TaxiOut/Panel/LineUp");
+				Assert.Equal(Instruction.lineUp, plane.instruction);
+				game.Click(plane);
+				game.Run("key h");
+				Assert.Equal(Instruction.holdShort, plane.instruction);
+				Assert.True(game.WaitFor(() => plane.speed == 0f && plane.flightPhase == FlightPhase.taxiOut && !plane.pushback, 200));
+				game.Click(plane);
+				game.Run("key l");
+				Assert.True(game.WaitFor(() => plane.speed == 0f && plane.flightPhase == FlightPhase.pastHoldLine, 60));
+				game.Click(plane);
+				game.Run("key t");
+				Assert.True(game.WaitFor(() => Stats.sessionTakeoffs == 1, 60));
+				Assert.Contains("text Canvas/TakeoffsText \"DEPARTURES:  1\"", game.Show());
+				Assert.True(Stats.sessionScore > 0);
+				Assert.True(game.WaitFor(() => !plane.gameObject.activeSelf, 200));
+
+				Aircraft second = game.planes.First(p => p.gate == 4);
+				game.Click(second);
+				game.Run("click Panel_RequestingTaxi/Panel/runwayA");
+				game.Click(second);
+				game.Run("click Panel_TaxiOut/Panel/iTakeOff");
+				Assert.True(second.immediateTakeoffAssigned);
+				Assert.True(game.WaitFor(() => Stats.sessionTakeoffs == 2, 200));
+			}
+		}
+
+		[Fact]
+		public void TaxiRouteAcrossTheRunwayHoldsShortThenCrosses()
+		{
+			using (Game game = new Game())
+			{
+				game.Airport("KingstonJamaica", runway30, "ContinuousPlay");
+				game.NoMoreArrivals();
+				Aircraft plane = game.Arrive<Path_KJ_Arr_30_S>("Arr_30_S/spawn_ld", 120f);
+				Assert.True(game.WaitFor(() => plane.flightPhase == FlightPhase.taxiShort, 300));
+				game.Click(plane);
+				game.Run("click Panel_TaxiShort/Panel/Cross");
+				Assert.Equal(Instruction.cross, plane.instruction);
+				game.Click(plane);
+				game.Run("key h");
+				Assert.Equal(Instruction.holdShort, plane.instruction);
+				Assert.True(game.WaitFor(() => plane.speed == 0f, 120));
+				Assert.Contains("aircraft " + plane.callsign + " \"HOLD\\nRWY 30\"", game.Show());
+				game.Run("wait 20");
+				Assert.Equal(FlightPhase.taxiShort, plane.flightPhase);
+				game.Click(plane);
+				game.Run("key c");
+				Assert.True(game.WaitFor(() => plane.flightPhase == FlightPhase.taxiIn, 60));
+				Assert.True(game.WaitFor(() => plane.flightPhase == FlightPhase.loading, 120));
+				Assert.True(plane.gate == 6 || plane.gate == 7);
+			}
+		}
+
+		[Fact]
+		public void ArrivalsSpeedUpSlowDownExtendGoAroundAndExpedite()
+		{
+			using (Game game = new Game())
+			{
+				game.Airport("KingstonJamaica", runway30, "ContinuousPlay");
+				game.NoMoreArrivals();
+				Aircraft plane = game.Arrive<Path_KJ_Arr_30_N>("Arr_30_N/spawn_ld", 120f);
+				string screen = game.Click(plane);
+				Assert.Contains("button Canvas/Panel_Inbound/Panel/Faster \"Faster\"\n", screen);
+				Assert.DoesNotContain("Change Runway", screen);
+				game.Run("click Panel_Inbound/Panel/Slower");
+				Assert.Equal(plane.minSpeed, plane.speedAssigned);
+				Assert.Contains("Panel_Inbound/Panel/Slower \"Slower\" (disabled)", game.Click(plane));
+				game.Run("key f");
+				Assert.Equal(SpeedAdjustment.normal, plane.speedAdjustment);
+				game.Click(plane);
+				game.Run("key f");
+				Assert.Equal(plane.maxSpeed, plane.speedAssigned);
+				float baseX = plane.aircraftPath.lb.x;
+				game.Click(plane);
+				game.Run("key e");
+				Assert.NotEqual(baseX, plane.aircraftPath.lb.x);
+				Assert.True(game.WaitFor(() => plane.flightPhase == FlightPhase.final, 200));
+				game.Click(plane);
+				game.Run("key g");
+				Assert.IsType<Path_KJ_GoAround_30>(plane.aircraftPath);
+				Assert.True(game.WaitFor(() => !plane.gameObject.activeSelf, 200));
+
+				// too high at the threshold: a go-around of its own
+				Aircraft high = game.Arrive<Path_KJ_Arr_30_N>("Arr_30_N/spawn_lb", 5f);
+				Assert.True(game.WaitFor(() => high.flightPhase == FlightPhase.final && high.aircraftPath.final3.expired, 200));
+				while (high.distanceToThreshold > 250f)
+					game.Run("wait 0.1");
+				high.transform.position = new Vector3(high.transform.position.x, 190f, high.transform.position.z);
+				game.Run("wait 3");
+				Assert.Equal(FlightPhase.goAround, high.flightPhase);
+
+				Aircraft landing = game.Arrive<Path_KJ_Arr_30_N>("Arr_30_N/spawn_lb", 5f);
+				Assert.True(game.WaitFor(() => landing.flightPhase == FlightPhase.landingRoll, 200));
+				game.Click(landing);
+				game.Run("key e");
+				Assert.True(landing.expeditingOff);
+				Assert.True(game.WaitFor(() => landing.flightPhase == FlightPhase.taxiIn, 60));
+			}
+		}
 	}
 }

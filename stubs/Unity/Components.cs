@@ -24,7 +24,15 @@ namespace UnityEngine
 		// the enabled camera tagged MainCamera
 		public static Camera main
 		{
-			get { return Engine.cameras.FirstOrDefault(c => c.enabled && c.gameObject.tag == "MainCamera" && c.gameObject.activeInHierarchy); }
+			get
+			{
+				foreach (Camera c in Engine.cameras)
+				{
+					if (c.enabled && c.gameObject.tag == "MainCamera" && c.gameObject.activeInHierarchy)
+						return c;
+				}
+				return null;
+			}
 		}
 
 		// pixels from the bottom left of the screen, z the distance in front of the camera

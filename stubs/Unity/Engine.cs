@@ -16,7 +16,7 @@ namespace StandIn
 	public static class Engine
 	{
 		internal static readonly List<GameObject> objects = new List<GameObject>();
-		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>(), unstarted = new List<MonoBehaviour>();
 		internal static readonly List<Camera> cameras = new List<Camera>();
 		internal static readonly List<Rigidbody> bodies = new List<Rigidbody>();
 		private static readonly List<Invocation> invocations = new List<Invocation>();
@@ -41,9 +41,11 @@ namespace StandIn
 		private class Invocation
 		{
 			public MonoBehaviour target;
-			public MethodInfo method;
+			public Action method;
 			public float due, rate;
 		}
+
+		private static readonly Action nothing = () => { };
 
 		public static void AddScene(string name, Action build) { scenes[name] = build; }
 
@@ -81,18 +83,32 @@ namespace StandIn
 			time += Time.deltaTime;
 			// what a Start creates starts in the same frame
 			MonoBehaviour[] starting;
-			while ((starting = behaviours.Where(b => !b.started && Runs(b)).ToArray()).Length > 0)
+			while ((starting = unstarted.Where(Runs).ToArray()).Length > 0)
 			{
 				foreach (MonoBehaviour b in starting)
 				{
 					b.started = true;
+					unstarted.Remove(b);
 					Call(b, "Start");
 				}
 			}
 			foreach (MonoBehaviour b in behaviours.ToArray())
 			{
 				if (b.started && Runs(b))
-					Call(b, "Update");
+				{
+					if (b.update == null)
+						b.update = Method(b, "Update");
+					if (b.update == nothing)
+						continue;
+					try
+					{
+						b.update();
+					}
+					catch (Exception e)
+					{
+						Error(e);
+					}
+				}
 			}
 			foreach (Rigidbody body in bodies.Where(r => r.gameObject.activeInHierarchy).ToList())
 				body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
@@ -197,6 +213,7 @@ namespace StandIn
 			if (c is MonoBehaviour)
 			{
 				behaviours.Add((MonoBehaviour)c);
+				unstarted.Add((MonoBehaviour)c);
 				// Unity's serializer gives public collections and strings a value
 				foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 				{
@@ -255,10 +272,15 @@ namespace StandIn
 			}
 			catch (TargetInvocationException e)
 			{
-				errors.Add(e.InnerException);
-				log.WriteLine(e.InnerException);
+				Error(e.InnerException);
 				return null;
 			}
+		}
+
+		private static void Error(Exception e)
+		{
+			errors.Add(e);
+			log.WriteLine(e);
 		}
 
 		private static void Call(MonoBehaviour b, string message)
@@ -268,18 +290,32 @@ namespace StandIn
 				Call(b, method);
 		}
 
+		// a message as a delegate, or `nothing` where the script has no such method
+		private static Action Method(MonoBehaviour b, string name)
+		{
+			MethodInfo method = FindMethod(b.GetType(), name);
+			return method == null ? nothing : (Action)Delegate.CreateDelegate(typeof(Action), b, method);
+		}
+
 		internal static void Invoke(MonoBehaviour target, string methodName, float delay, float rate)
 		{
-			invocations.Add(new Invocation { target = target, method = FindMethod(target.GetType(), methodName), due = time + delay, rate = rate });
+			invocations.Add(new Invocation { target = target, method = Method(target, methodName), due = time + delay, rate = rate });
 		}
 
 		private static void RunInvocations()
 		{
-			foreach (Invocation i in invocations.OrderBy(i => i.due).ToList())
+			foreach (Invocation i in invocations.ToArray())
 			{
 				while (!i.target.destroyed && i.due <= time)
 				{
-					Call(i.target, i.method);
+					try
+					{
+						i.method();
+					}
+					catch (Exception e)
+					{
+						Error(e);
+					}
 					if (i.rate <= 0f)
 						break;
 					i.due += i.rate;
@@ -308,8 +344,7 @@ namespace StandIn
 			}
 			catch (Exception e)
 			{
-				errors.Add(e);
-				log.WriteLine(e);
+				Error(e);
 				return false;
 			}
 			c.waitingOn = c.routine.Current;
@@ -371,7 +406,10 @@ namespace StandIn
 		private static void Forget(Component c)
 		{
 			if (c is MonoBehaviour)
+			{
 				behaviours.Remove((MonoBehaviour)c);
+				unstarted.Remove((MonoBehaviour)c);
+			}
 			if (c is Camera)
 				cameras.Remove((Camera)c);
 			if (c is Rigidbody)

@@ -259,7 +259,7 @@ public class Main : MonoBehaviour {
                 GameObject.Find("Panel_Inbound/Panel/Slower").GetComponent<Button>().interactable = true;
                 if (GameManager.airport == Airport.KingstonJamaica)
                 {
-                    GameObject.Find("Panel_Inbound/Panel/Change Runway").SetActive(false);
+                    Panel_Inbound.transform.Find("Panel/Change Runway").gameObject.SetActive(false);
                 }
                 switch (currentAircraft.speedAdjustment)
                 {
@@ -280,7 +280,7 @@ public class Main : MonoBehaviour {
                 GameObject.Find("Panel_Inbound/Panel/Slower").GetComponent<Button>().interactable = true;
                 if (GameManager.airport == Airport.KingstonJamaica)
                 {
-                    GameObject.Find("Panel_Inbound/Panel/Change Runway").SetActive(false);
+                    Panel_Inbound.transform.Find("Panel/Change Runway").gameObject.SetActive(false);
                 }
                 switch (currentAircraft.speedAdjustment)
                 {
