@@ -26,6 +26,8 @@ namespace Tests
 				Assert.True(game.WaitFor(() => Stats.sessionLandings == 1, 300));
 				Assert.Contains("text Canvas/LandingsText \"ARRIVALS:  1\"", game.Show());
 				Assert.True(Stats.sessionScore > 0);
+				Assert.Equal(1, PlayerPrefs.GetInt("landing"));
+				Assert.Equal("Congrats! You just unlocked the FIRST LANDING award!", game.airport.achievementNotification.comment.text);
 				Assert.True(game.WaitFor(() => arrival.flightPhase == FlightPhase.requestingTaxi, 300), arrival.flightPhase + " " + arrival.transform.position + " gate " + arrival.gate + " " + arrival.aircraftPath?.GetType() + " stop " + arrival.stopForTraffic + " " + string.Join(",", game.planes.Select(p => p.callsign + p.flightPhase + p.transform.position + p.speed)));
 				Assert.Contains("aircraft " + arrival.callsign + " \"READY\"", game.Show());
 			}
@@ -73,6 +75,7 @@ namespace Tests
 				game.Run("key t");
 				Assert.True(game.WaitFor(() => Stats.sessionTakeoffs == 1, 60));
 				Assert.Contains("text Canvas/TakeoffsText \"DEPARTURES:  1\"", game.Show());
+				Assert.Equal(1, PlayerPrefs.GetInt("takeoff"));
 				Assert.True(Stats.sessionScore > 0);
 				Assert.True(game.WaitFor(() => !plane.gameObject.activeSelf, 200));
 
@@ -157,6 +160,168 @@ namespace Tests
 				game.Run("key e");
 				Assert.True(landing.expeditingOff);
 				Assert.True(game.WaitFor(() => landing.flightPhase == FlightPhase.taxiIn, 60));
+			}
+		}
+
+		[Fact]
+		public void WaitingAircraftRaiseTheStressMeterAndGiveWayOnTheGround()
+		{
+			using (Game game = new Game())
+			{
+				game.Airport("KingstonJamaica", runway30, "ContinuousPlay");
+				game.NoMoreArrivals();
+				Aircraft[] crossing = new Aircraft[3];
+				for (int i = 0; i < 3; i++)
+				{
+					crossing[i] = game.Arrive<Path_KJ_Arr_30_S>("Arr_30_S/spawn_ld", 120f);
+					game.Run("wait 25");
+				}
+				// the first holds short of the runway, the others give way behind it
+				Assert.True(game.WaitFor(() => Stats.numPlanesWaiting == 7, 300));
+				Assert.Contains(crossing, p => p.stopForTraffic == crossing[0].arrayPos);
+				game.airport.adjustSanitySlider(-0.32f);
+				Assert.Equal(Color.green, game.airport.sanityImage.color);
+				Assert.True(game.WaitFor(() => game.airport.sanityImage.color.Equals(Color.yellow), 120));
+				game.airport.adjustSanitySlider(-0.32f);
+				Assert.True(game.WaitFor(() => game.airport.sanityImage.color.Equals(Color.red), 120));
+				crossing[0].crossRunway();
+				Assert.True(game.WaitFor(() => crossing.All(p => p.stopForTraffic == -1), 120));
+			}
+		}
+
+		[Fact]
+		public void ACollisionCrashesBothAndEndsATimeTrial()
+		{
+			using (Game game = new Game())
+			{
+				game.Airport("KingstonJamaica", runway30, "TimeTrial");
+				game.NoMoreArrivals();
+				game.airport.adjustScore(3000f);
+				Aircraft waiting = game.planes.First(p => p.gate == 4);
+				waiting.assignTaxi(1);
+				waiting.lineUp();
+				Assert.True(game.WaitFor(() => waiting.flightPhase == FlightPhase.pastHoldLine && waiting.speed == 0f, 200));
+				Aircraft landing = game.Arrive<Path_KJ_Arr_30_N>("Arr_30_N/spawn_lb", 5f);
+				Assert.True(game.WaitFor(() => Stats.sessionMishaps == 1, 200));
+				string screen = game.Show();
+				Assert.Contains("text Canvas/MishapsText \"CRASHES:  1\"", screen);
+				Assert.Contains("text Canvas/ScoreText \"SCORE:  1000\"", screen);
+				Assert.Contains("\"Ouch!  You just had your FIRST CRASH!\"", screen);
+				Assert.Equal(1, PlayerPrefs.GetInt("crash1"));
+				Assert.False(waiting.gameObject.activeSelf || landing.gameObject.activeSelf);
+				Assert.NotNull(GameObject.Find("explosion(Clone)"));
+				Assert.NotNull(GameObject.Find("debris747(Clone)") ?? GameObject.Find("debris767(Clone)") ?? GameObject.Find("debris757(Clone)") ?? GameObject.Find("debris320(Clone)") ?? GameObject.Find("debrisDH8(Clone)"));
+				Assert.False(game.airport.popupGameOver.activeSelf);
+				game.Run("wait 8");
+				Assert.Contains("text Canvas/PopupGameOver/Window/Title \"A CRASH HAS ENDED YOUR SHIFT\"", game.Show());
+				Assert.Equal(0f, Time.timeScale);
+				Assert.Null(GameObject.Find("explosion(Clone)"));
+			}
+		}
+
+		[Fact]
+		public void GameModesCountEndAndSaveTheBestScore()
+		{
+			using (Game game = new Game())
+			{
+				game.Airport("KingstonJamaica", runway30, "TimeTrial");
+				game.NoMoreArrivals();
+				game.Run("wait 2");
+				Assert.Contains("text Canvas/Counter/Label \"TIME LEFT\"\ntext Canvas/Counter/Value \"14:58\"", game.Show());
+				game.airport.adjustLandings(1);
+				game.airport.adjustTakeoffs(1);
+				Stats.sessionTimeElapsed = 598f;
+				game.Run("wait 3");
+				Assert.Equal("Only 5 minutes left!  Keep those planes moving!", game.airport.achievementNotification.comment.text);
+				Stats.sessionTimeElapsed = 897f;
+				game.Run("wait 5");
+				string screen = game.Show();
+				Assert.Contains("Title \"YOUR SHIFT IS OVER\"", screen);
+				Assert.Contains("Feedback \"YOU MOVED 2 PLANES.\"", screen);
+				Assert.Equal(2f, PlayerPrefs.GetFloat("jamaica_tt"));
+				game.Run("click PopupGameOver/Window/QuitToMenu", "click HighScores");
+				Assert.Contains("jamaica_tt \"2 planes\"", game.Show());
+			}
+			using (Game game = new Game())
+			{
+				game.Airport("KingstonJamaica", runway30, "Move100");
+				game.NoMoreArrivals();
+				Assert.Contains("text Canvas/Counter/Value \"100\"", game.Show());
+				game.airport.adjustLandings(1);
+				Assert.Equal("99", game.airport.counterValueText.text);
+				Stats.sessionTakeoffs = 98f;
+				game.airport.adjustTakeoffs(1);
+				game.Run("wait 3");
+				Assert.Contains("Feedback \"YOU SCORED 0 POINTS.\"", game.Show());
+				Assert.Equal(1, PlayerPrefs.GetInt("move100jamaica"));
+			}
+			using (Game game = new Game())
+			{
+				PlayerPrefs.SetInt("landing", 1);
+				game.Airport("KingstonJamaica", runway30, "BuildingTraffic");
+				game.NoMoreArrivals();
+				Assert.DoesNotContain("Canvas/Counter", game.Show());
+				game.airport.adjustLandings(1);
+				Assert.Equal(4f, GameManager.busyness);
+				Stats.sessionLandings = 9f;
+				game.airport.adjustLandings(1);
+				Assert.Equal(5f, GameManager.busyness);
+				Assert.Equal("The traffic rate is about to increase...", game.airport.achievementNotification.comment.text);
+			}
+			using (Game game = new Game())
+			{
+				PlayerPrefs.SetInt("landing", 1);
+				game.Airport("KingstonJamaica", runway30, "ContinuousPlay");
+				game.NoMoreArrivals();
+				Stats.sessionLandings = 99f;
+				game.airport.adjustLandings(1);
+				Assert.Equal("You've moved 100 planes!", game.airport.achievementNotification.comment.text);
+			}
+		}
+
+		[Fact]
+		public void ModeAwardsAndTheAirportMadnessAwardAreSavedAndAnnounced()
+		{
+			using (Game game = new Game())
+			{
+				PlayerPrefs.SetInt("BTjamaica", 1);
+				PlayerPrefs.SetInt("CPjamaica", 1);
+				PlayerPrefs.SetInt("move100jamaica", 1);
+				game.Airport("KingstonJamaica", runway30, "TimeTrial");
+				game.NoMoreArrivals();
+				Stats.sessionLandings = 29f;
+				game.airport.adjustLandings(1);
+				Assert.Equal(1, PlayerPrefs.GetInt("TTjamaica"));
+				Assert.Equal(1, PlayerPrefs.GetInt("AMjamaica"));
+				game.Run("wait 1");
+				Assert.Contains("\"Congrats! You've unlocked the AIRPORT MADNESS award for this airport!\"", game.Show());
+				Assert.True(game.airport.achievementNotification.transform.position.y < Screen.height + 111);
+			}
+		}
+
+		[Fact]
+		public void EveryInstructionQueuesARadioCallInThatAircraftsVoice()
+		{
+			using (Game game = new Game())
+			{
+				game.Airport("KingstonJamaica", runway30, "ContinuousPlay");
+				game.NoMoreArrivals();
+				Sounds sounds = GameObject.Find("TowerCam").GetComponent<Sounds>();
+				foreach (int voice in new[] { 1, 2, 3 })
+				{
+					Aircraft plane = game.Arrive<Path_KJ_Arr_30_N>("Arr_30_N/spawn_ld", 120f);
+					game.Run("wait 0.1");
+					plane.voice = voice;
+					game.Click(plane);
+					game.Run("key s");
+					Assert.True(sounds.frequencyActive);
+					Assert.All(sounds.activeVoiceList, clip => Assert.NotNull(clip));
+					Assert.Contains(sounds.activeVoiceList, clip => clip == sounds.voiceFile.slow_down);
+					Assert.IsType(voice == 1 ? typeof(Voice1) : voice == 2 ? typeof(Voice2) : typeof(Voice3), sounds.voiceFile);
+					game.Run("wait 5");
+					Assert.False(sounds.frequencyActive);
+					plane.removeExpiredAircraft();
+				}
 			}
 		}
 	}
