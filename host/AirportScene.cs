@@ -150,7 +150,7 @@ namespace Host
 			madTweet.handle = Label(tweet, "Handle", "");
 			madTweet.time = Label(tweet, "Time", "");
 			madTweet.comment = Label(tweet, "Comment", "");
-			madTweet.toolBar = Obj("ToolBar", tweet);
+			madTweet.toolBar = At("ToolBar", canvas, 0f, 700f, 0f);
 			foreach (System.Reflection.FieldInfo face in typeof(MadTweet).GetFields().Where(f => f.FieldType == typeof(Sprite)))
 				face.SetValue(madTweet, new Sprite { name = face.Name });
 		}

@@ -16,7 +16,7 @@ namespace Host
 
 		public Commands(TextWriter output) { this.output = output; }
 
-		public const string help = "commands: show | click PATH | slide PATH VALUE | type PATH TEXT | key K | hold K SECONDS | mouse X Y | drag X1 Y1 X2 Y2 | scroll D | wait SECONDS | quit";
+		public const string help = "commands: show | click PATH | slide PATH VALUE | type PATH TEXT | key K[+K2] | hold K[+K2] SECONDS | mouse X Y | drag X1 Y1 X2 Y2 | scroll D | wait SECONDS | quit";
 
 		public void Start(string scene)
 		{
@@ -48,8 +48,8 @@ namespace Host
 				case "click": Click(rest); break;
 				case "slide": Find<Slider>(string.Join(" ", words.Skip(1).Take(words.Length - 2))).value = Number(words.Last()); Frame(); break;
 				case "type": Find<InputField>(words[1]).text = string.Join(" ", words.Skip(2)); Frame(); break;
-				case "key": Press(words[1], 0f); break;
-				case "hold": Press(words[1], Number(words[2])); break;
+				case "key": Press(rest, 0f); break;
+				case "hold": Press(string.Join(" ", words.Skip(1).Take(words.Length - 2)), Number(words.Last())); break;
 				case "mouse": Drag(Number(words[1]), Number(words[2]), Number(words[1]), Number(words[2])); break;
 				case "drag": Drag(Number(words[1]), Number(words[2]), Number(words[3]), Number(words[4])); break;
 				case "scroll": Engine.Scroll(Number(words[1])); Frame(); break;
@@ -85,12 +85,14 @@ namespace Host
 			Frame();
 		}
 
-		private static void Press(string key, float seconds)
+		// keys joined with + are pressed together, e.g. "left shift+w"
+		private static void Press(string keys, float seconds)
 		{
-			Engine.PressKey(key);
+			string[] each = keys.Split('+');
+			Array.ForEach(each, Engine.PressKey);
 			Frame();
 			Engine.Run(seconds);
-			Engine.ReleaseKey(key);
+			Array.ForEach(each, Engine.ReleaseKey);
 			Frame();
 		}
 
