@@ -18,10 +18,16 @@ namespace Host
 
 		public const string help = "commands: show | click PATH | slide PATH VALUE | type PATH TEXT | key K[+K2] | hold K[+K2] SECONDS | mouse X Y | drag X1 Y1 X2 Y2 | scroll D | wait SECONDS | quit";
 
+		// the game boots at Intro, where its lasting objects (GameManager, Stats) are made, then goes to the scene asked for
 		public void Start(string scene)
 		{
-			Engine.LoadScene(scene);
+			Engine.LoadScene("Intro");
 			Engine.Step();
+			if (scene != "Intro")
+			{
+				Engine.LoadScene(scene);
+				Engine.Step();
+			}
 		}
 
 		// a frame, and one more when it changed the scene, so that the new scene has started
