@@ -9,6 +9,16 @@ namespace Tests
 {
 	public class AirportsTests
 	{
+		// the controller's part: crossings and takeoffs cleared once the aircraft holds for them
+		static bool Cleared(Aircraft plane)
+		{
+			if (plane.instruction == Instruction.holdShort && plane.speed == 0f && plane.flightPhase == FlightPhase.taxiShort)
+				plane.crossRunway();
+			else if (plane.instruction == Instruction.holdShort && plane.speed == 0f && !plane.pushback && (plane.flightPhase == FlightPhase.taxiOut || plane.flightPhase == FlightPhase.pastHoldLine))
+				plane.takeoff();
+			return true;
+		}
+
 		[Theory]
 		[InlineData("TorontoIsland", "RunwaysA", 3)]
 		[InlineData("RockyMountain", "RunwaysB", 3)]
@@ -26,14 +36,7 @@ namespace Tests
 					game.main.openAircraftPanel(plane.gameObject);
 					game.airport.GetComponent<clickScript>().activePlane = plane.gameObject;
 					game.Run("click Panel_RequestingTaxi/Panel/runway" + "ABC"[button - 1]);
-					Assert.True(game.WaitFor(() =>
-					{
-						if (plane.instruction == Instruction.holdShort && plane.speed == 0f && plane.flightPhase == FlightPhase.taxiShort)
-							plane.crossRunway();
-						else if (plane.instruction == Instruction.holdShort && plane.speed == 0f && !plane.pushback && (plane.flightPhase == FlightPhase.taxiOut || plane.flightPhase == FlightPhase.pastHoldLine))
-							plane.takeoff();
-						return !plane.gameObject.activeSelf;
-					}, 500), airport + " button " + button + ": " + plane.flightPhase + " " + plane.transform.position);
+					Assert.True(game.WaitFor(() => Cleared(plane) && !plane.gameObject.activeSelf, 500), airport + " button " + button + ": " + plane.flightPhase + " " + plane.transform.position);
 					Assert.Equal(button, (int)Stats.sessionTakeoffs);
 				}
 
@@ -47,7 +50,7 @@ namespace Tests
 				game.airport.GetComponent<clickScript>().activePlane = arrival.gameObject;
 				game.Run("click Change Runway", "wait 0.5", "click Panel_RunwayChange/Panel/runwayB");
 				Assert.Equal(arrival.buttonBContent, "RUNWAY " + arrival.runwayUsing);
-				Assert.True(game.WaitFor(() => arrival.flightPhase == FlightPhase.requestingTaxi, 600), arrival.flightPhase + " " + arrival.transform.position);
+				Assert.True(game.WaitFor(() => Cleared(arrival) && arrival.flightPhase == FlightPhase.requestingTaxi, 600), arrival.flightPhase + " " + arrival.transform.position);
 				Assert.Equal(1f, Stats.sessionLandings);
 			}
 		}
