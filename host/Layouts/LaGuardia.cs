@@ -4,6 +4,38 @@ namespace Host
 {
 	public static partial class Layouts
 	{
-		public static readonly Layout LaGuardia = KingstonJamaica;
+		// two runways crossing at the origin: 4/22 along the axis (b = 0) and 13/31 across it (a = 0). The west satellite
+		// (gates 1 to 4) and the east satellite (6 to 9) lie south-east of 4/22 and south-west of 13/31, served by
+		// taxiway A (b = -200, along 4/22) and taxiway B (a = -250, along 13/31). 04 and 31 arrivals roll out past the
+		// crossing and cross the other runway back to the aprons, 13 and 22 departures cross it on the way out.
+		public static readonly Layout LaGuardia = new Layout
+		{
+			ox = 13886f, oz = 521f, axis = 32f, buttons = 2,
+			tower = new Vector3(13393f, 103.984f, -1117f), thresholdCam = new Vector3(15397f, 30f, -836f),
+			gates = new[] {
+				new[] { 13835.3f, -837f, 73f, 250f }, new[] { 13776.5f, -626f, 87f, 200f }, new[] { 13836.2f, -518.3f, 166f, 200f }, new[] { 13948.1f, -591.7f, 226f, 280f },
+				new[] { 13968.8f, -780.7f, 302f, 200f },  // gate 5, never used at LaGuardia
+				new[] { 14353.8f, -591.9f, 136f, 200f }, new[] { 14464.5f, -545.1f, 203f, 230f }, new[] { 14503.3f, -663.6f, 288f, 260f }, new[] { 14433.2f, -847.3f, 280f, 300f },
+			},
+			runways = new[] { "04 -2000 0 32 3500", "22 1500 0 212 3500", "13 0 1500 122 3500", "31 0 -2000 302 3500" },
+			groups = new[] {
+				"Arr_04_E: arrive 04; exit 400 0; makeAircraftATaxiShort 480 -90; turn1 400 -200; holdForOther 150 -200; pastHoldForOther -150 -200; turn2 -250 -280; turn3 -250 -900; turn4 -260 -1250; parkingQueue -290 -1420; apronTurn1 -290 -790",
+				"Arr_04_W: arrive 04; exit 400 0; makeAircraftATaxiShort 480 -90; turn1 400 -200; holdForOther 150 -200; pastHoldForOther -150 -200; parkingQueue -620 -200; gateAlign1B -1450 -300",
+				"Arr_13_E: arrive 13; exit 0 -700; turn1 -250 -950; parkingQueue -290 -1420; apronTurn1 -290 -790",
+				"Arr_13_W: arrive 13; exit 0 -400; turn1 -170 -480; turn2 -400 -350; parkingQueue -620 -200; gateAlign1B -1450 -300",
+				"Arr_22_E: arrive 22; exit -500 0; apronTurn3 -600 -120; apronTurn1 -420 -400; parkingQueue -280 -700; apronTurn2 -290 -1420",
+				"Arr_22_W: arrive 22; exit -500 0; parkingQueue -1000 -150; gateAlign4B -650 -250",
+				"Arr_31_E: arrive 31; exit 0 400; makeAircraftATaxiShort -110 500; turn1 -250 400; holdForOther -250 150; pastHoldForOther -250 -150; parkingQueue -280 -700; apronTurn1 -290 -1420",
+				"Arr_31_W: arrive 31; exit 0 400; makeAircraftATaxiShort -110 500; turn1 -250 400; holdForOther -250 150; pastHoldForOther -250 -150; parkingQueue -1000 -150; gateAlign4B -650 -250",
+				"Dep_04_E: depart 04 R 200; push 32; apronTurn3 -500 -1430; apronTurn1 -290 -1420; apronTurn2 -290 -790; turn1 -330 -250",
+				"Dep_04_W: depart 04 R 200; push 302; gateAlign4B -500 -350; turn1 -1500 -200",
+				"Dep_13_E: depart 13 R 250; push 32; apronTurn1 -290 -1420; apronTurn2 -290 -790; apronTurn3 -270 -450; turn1 -255 -260; holdForOther -250 -140; pastHoldForOther -250 150; turn2 -250 1000",
+				"Dep_13_W: depart 13 R 250; push 302; apronTurn1 -1150 -200; apronTurn2 -800 -200; gateAlign3B -700 -250; apronTurn3 -600 -200; turn1 -420 -200; holdForOther -250 -140; pastHoldForOther -250 150; turn2 -250 1000",
+				"Dep_22_E: depart 22 L 200; push 32; apronTurn1 -380 -820; turn1 -270 -1200; turn2 -255 -700; turn3 -255 -260; holdForOther -150 -200; pastHoldForOther 150 -200; turn4 1000 -200",
+				"Dep_22_W: depart 22 L 200; push 302; apronTurn1 -1150 -200; apronTurn2 -550 -350; turn1 -420 -200; holdForOther -150 -200; pastHoldForOther 150 -200; turn2 1000 -200",
+				"Dep_31_E: depart 31 L 250; push 32; apronTurn1 -290 -790; turn1 -290 -1420; turn2 -250 -1700",
+				"Dep_31_W: depart 31 L 250; push 302; apronTurn1 -1150 -200; apronTurn2 -600 -250; apronTurn3 -330 -450; turn1 -250 -800; turn2 -250 -1600",
+			},
+		};
 	}
 }
