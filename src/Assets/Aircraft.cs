@@ -1088,6 +1088,7 @@ public class Aircraft : MonoBehaviour {
 		speed = normalSpeed;
 		speedAssigned = normalSpeed;
 		speedAdjustment = SpeedAdjustment.normal;
+		decelerationRate = normalDecelerationRate;
 		airborne = true;
 		stopForTraffic = -1;
 		holdingAircraft = -1;

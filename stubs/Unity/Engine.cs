@@ -21,7 +21,7 @@ namespace StandIn
 		internal static readonly List<Rigidbody> bodies = new List<Rigidbody>();
 		private static readonly List<Invocation> invocations = new List<Invocation>();
 		private static readonly List<Coroutine> routines = new List<Coroutine>();
-		private static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
+		private static readonly List<KeyValuePair<Object, double>> doomed = new List<KeyValuePair<Object, double>>();
 		private static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		private static readonly Dictionary<Tuple<Type, string>, MethodInfo> methods = new Dictionary<Tuple<Type, string>, MethodInfo>();
 		private static readonly List<AsyncOperation> loading = new List<AsyncOperation>();
@@ -31,7 +31,8 @@ namespace StandIn
 
 		public const int frameRate = 30;
 		public static int frame { get; private set; }
-		internal static float time;
+		// scaled game time in seconds, a double so that long games keep their timers exact
+		internal static double time;
 		public static string scene { get; private set; }
 		public static bool quitRequested { get; internal set; }
 		// exceptions thrown by the game's scripts; like Unity, the loop logs them and goes on
@@ -42,7 +43,8 @@ namespace StandIn
 		{
 			public MonoBehaviour target;
 			public Action method;
-			public float due, rate;
+			public double due;
+			public float rate;
 		}
 
 		private static readonly Action nothing = () => { };
@@ -119,7 +121,7 @@ namespace StandIn
 				later.Remove(call);
 				call();
 			}
-			foreach (KeyValuePair<Object, float> d in doomed.Where(d => d.Value <= time).ToList())
+			foreach (KeyValuePair<Object, double> d in doomed.Where(d => d.Value <= time).ToList())
 			{
 				doomed.Remove(d);
 				DestroyNow(d.Key);
@@ -157,6 +159,7 @@ namespace StandIn
 			errors.Clear();
 			pendingScene = null;
 			quitRequested = false;
+			time = 0.0;
 			Time.timeScale = 1f;
 			Input.Clear();
 			UnityEngine.Random.Seed(1);
@@ -378,7 +381,7 @@ namespace StandIn
 		internal static void Destroy(Object obj, float delay)
 		{
 			if (obj != null)
-				doomed.Add(new KeyValuePair<Object, float>(obj, time + delay));
+				doomed.Add(new KeyValuePair<Object, double>(obj, time + delay));
 		}
 
 		private static void DestroyNow(Object obj)
