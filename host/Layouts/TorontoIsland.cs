@@ -17,19 +17,19 @@ namespace Host
 			tower = new Vector3(2290f, 103.984f, 4331f), thresholdCam = new Vector3(5870f, 30f, 3896f),
 			gates = new[] {
 				new[] { 4290.0f, 5209.0f, 5.0f, 276.6f },
-				new[] { 4443.0f, 5238.0f, 350.0f, 199.2f },
+				new[] { 4443.0f, 5238.0f, 350.0f, 270.2f },
 				new[] { 4620.6f, 5270.4f, 350.0f, 270.3f },
 				new[] { 4797.4f, 5301.8f, 350.0f, 270.5f },
 				new[] { 5204f, 5373f, 350f, 270f }, new[] { 5381f, 5404f, 350f, 270f }, new[] { 5558f, 5435f, 350f, 270f }, new[] { 5735f, 5467f, 350f, 270f }, new[] { 5913f, 5498f, 350f, 270f },
 			},
 			runways = new[] { "08 -2000 0 80 3450", "26 1450 0 260 3450", "06 -1852 -274 60 2434", "24 435 559 240 2434", "15 -418 1150 150 2075", "33 291 -800 330 2075" },
 			groups = new[] {
-				"Arr_06: arrive 06; exit 294 507; turn1 20 800; parkingQueue 150 950; rd -826 -3093 800; rb -5994 -4974 800; spawn_rb -4626 -8733 800; gateAlign1B 350 890; gateAlign2B 577 890; gateAlign3B 758 890; gateAlign4B 938 890",
-				"Arr_08: arrive 08; exit 700 0; turn1 1200 750; parkingQueue 1100 950; gateAlign1B 350 890; gateAlign2B 577 890; gateAlign3B 758 890; gateAlign4B 938 890",
-				"Arr_15: arrive 15; exit -65 180; makeAircraftATaxiShort 60 125; turn1 149 178; holdForOther 101 309; pastHoldForOther 19 535; turn2 60 690; turn3 40 840; parkingQueue 150 950; gateAlign1B 350 890; gateAlign2B 577 890; gateAlign3B 758 890; gateAlign4B 938 890",
-				"Arr_24: arrive 24; exit -1683 -212; makeAircraftATaxiShort -1765 -150; holdForOther1 -1740 -105; pastHoldForOther1 -1740 105; turn1 -1550 160; holdForOther2 -344 595; pastHoldForOther2 -118 677; turn2 -15 714; turn3 40 840; parkingQueue 150 950; gateAlign1B 350 890; gateAlign2B 577 890; gateAlign3B 758 890; gateAlign4B 938 890",
-				"Arr_26: arrive 26; exit -400 0; makeAircraftATaxiShort -490 85; turn1 -370 140; holdForOther -182 150; pastHoldForOther 74 150; turn2 700 300; turn3 1200 750; parkingQueue 1100 950; gateAlign1B 350 890; gateAlign2B 577 890; gateAlign3B 758 890; gateAlign4B 938 890",
-				"Arr_33: arrive 33; exit -231 636; turn1 -80 690; turn2 40 840; parkingQueue 150 950; gateAlign1B 350 890; gateAlign2B 577 890; gateAlign3B 758 890; gateAlign4B 938 890",
+				"Arr_06: arrive 06; exit 294 507; turn1 20 800; parkingQueue 150 950; rd -826 -3093 800; rb -5994 -4974 800; spawn_rb -4626 -8733 800; " + TorontoGateAlignB,
+				"Arr_08: arrive 08; exit 700 0; turn1 1200 750; parkingQueue 1100 950; " + TorontoGateAlignB,
+				"Arr_15: arrive 15; exit -65 180; makeAircraftATaxiShort 60 125; turn1 149 178; holdForOther 101 309; pastHoldForOther 19 535; turn2 60 690; turn3 40 840; parkingQueue 150 950; " + TorontoGateAlignB,
+				"Arr_24: arrive 24; exit -1683 -212; makeAircraftATaxiShort -1765 -150; holdForOther1 -1740 -105; pastHoldForOther1 -1740 105; turn1 -1550 160; holdForOther2 -344 595; pastHoldForOther2 -118 677; turn2 -15 714; turn3 40 840; parkingQueue 150 950; " + TorontoGateAlignB,
+				"Arr_26: arrive 26; exit -400 0; makeAircraftATaxiShort -490 85; turn1 -370 140; holdForOther -182 150; pastHoldForOther 74 150; turn2 700 300; turn3 1200 750; parkingQueue 1100 950; " + TorontoGateAlignB,
+				"Arr_33: arrive 33; exit -231 636; turn1 -80 690; turn2 40 840; parkingQueue 150 950; " + TorontoGateAlignB,
 				"Dep_06: depart 06 L 100; push 80; turn1 100 950; turn2 0 830; turn3 -24 711; holdForOther1 -118 677; pastHoldForOther1 -344 595; makeAircraftATaxiShort -475 547; turn4 -1550 160; holdForOther2 -1720 110; pastHoldForOther2 -1720 -110",
 				"Dep_08: depart 08 L 100; push 80; turn1 100 950; turn2 0 830; turn3 -24 711; holdForOther -118 677; pastHoldForOther -344 595; turn4 -1550 160",
 				"Dep_15: depart 15 L 100; push 80; turn1 100 950; turn2 -150 950; turn3 -273 1043",
@@ -38,5 +38,8 @@ namespace Host
 				"Dep_33: depart 33 R 100; push 260; turn1 1150 950; holdForOther 1150 110; pastHoldForOther 1150 -110; turn2 650 -300; turn3 291 -449",
 			},
 		};
+
+		// points that the arrival classes find but never fly to (the gates' second align points)
+		const string TorontoGateAlignB = "gateAlign1B 350 890; gateAlign2B 577 890; gateAlign3B 758 890; gateAlign4B 938 890";
 	}
 }

@@ -68,24 +68,24 @@ public class Path_VH_Arr_09 : AircraftPath {
         gateAlign4B = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
         pathPoint = GameObject.Find(path + "/gateStop1").transform;
-        gateStop1 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 73.0f),
+        gateStop1 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 223.0f),
         aircraft.elevation,
-        AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType, 73.0f), pathPoint.name);
+        AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType, 223.0f), pathPoint.name);
 
         pathPoint = GameObject.Find(path + "/gateStop2").transform;
-        gateStop2 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 87.0f),
+        gateStop2 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 223.0f),
         aircraft.elevation,
-        AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType, 87.0f), pathPoint.name);
+        AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType, 223.0f), pathPoint.name);
 
         pathPoint = GameObject.Find(path + "/gateStop3").transform;
-        gateStop3 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 166.0f),
+        gateStop3 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 223.0f),
         aircraft.elevation,
-        AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType, 166.0f), pathPoint.name);
+        AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType, 223.0f), pathPoint.name);
 
         pathPoint = GameObject.Find(path + "/gateStop4").transform;
-        gateStop4 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 226.0f),
+        gateStop4 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 223.0f),
         aircraft.elevation,
-        AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType, 226.0f), pathPoint.name);
+        AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType, 223.0f), pathPoint.name);
 
         waypointList = new List<Waypoint>();
 
