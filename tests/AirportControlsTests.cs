@@ -146,16 +146,23 @@ namespace Tests
 			{
 				Transform radar = GameObject.Find("Airport/Tower/radar").transform;
 				Transform miniMap = GameObject.Find("MiniMap/MiniMapCamera").transform, asdeMap = GameObject.Find("MiniMapASDE/MiniMapCamera").transform;
-				Quaternion miniMapTurn = miniMap.rotation, asdeMapTurn = asdeMap.rotation;
 				float sweep = radar.eulerAngles.y;
-				game.Run("drag 500 400 700 400", "wait 1");
-				Assert.NotEqual(sweep, radar.eulerAngles.y, 1);
-				float towerYaw = GameObject.Find("TowerCam").transform.localEulerAngles.y;
-				float expected = (-towerYaw + 93f + 720f) % 360f;
-				Assert.Equal(expected, GameObject.Find("radarCams/radarCam").transform.eulerAngles.z, 1);
-				Assert.Equal(expected, GameObject.Find("radarCams/ASDECam").transform.eulerAngles.z, 1);
-				Assert.NotEqual(miniMapTurn, miniMap.rotation);
-				Assert.NotEqual(asdeMapTurn, asdeMap.rotation);
+				foreach (string turn in new[] { "drag 500 400 700 400", "drag 600 400 300 400" })
+				{
+					game.Run(turn, "wait 1");
+					Assert.NotEqual(sweep, radar.eulerAngles.y, 1);
+					float towerYaw = GameObject.Find("TowerCam").transform.localEulerAngles.y;
+					float expected = (-towerYaw + 93f + 720f) % 360f;
+					Assert.Equal(expected, GameObject.Find("radarCams/radarCam").transform.eulerAngles.z, 1);
+					Assert.Equal(expected, GameObject.Find("radarCams/ASDECam").transform.eulerAngles.z, 1);
+					// both minimaps look straight down with their top along the tower camera's heading, less 3 degrees
+					foreach (Transform map in new[] { miniMap, asdeMap })
+					{
+						Vector3 top = map.rotation * Vector3.up;
+						Assert.Equal(Mathf.Sin((towerYaw - 3f) * Mathf.Deg2Rad), top.x, 2);
+						Assert.Equal(Mathf.Cos((towerYaw - 3f) * Mathf.Deg2Rad), top.z, 2);
+					}
+				}
 			}
 		}
 

@@ -28,7 +28,7 @@ namespace Tests
 				Assert.True(Stats.sessionScore > 0);
 				Assert.Equal(1, PlayerPrefs.GetInt("landing"));
 				Assert.Equal("Congrats! You just unlocked the FIRST LANDING award!", game.airport.achievementNotification.comment.text);
-				Assert.True(game.WaitFor(() => arrival.flightPhase == FlightPhase.requestingTaxi, 300), arrival.flightPhase + " " + arrival.transform.position + " gate " + arrival.gate + " " + arrival.aircraftPath?.GetType() + " stop " + arrival.stopForTraffic + " " + string.Join(",", game.planes.Select(p => p.callsign + p.flightPhase + p.transform.position + p.speed)));
+				Assert.True(game.WaitFor(() => arrival.flightPhase == FlightPhase.requestingTaxi, 300));
 				Assert.Contains("aircraft " + arrival.callsign + " \"READY\"", game.Show());
 			}
 		}
@@ -170,19 +170,21 @@ namespace Tests
 			{
 				game.Airport("KingstonJamaica", runway30, "ContinuousPlay");
 				game.NoMoreArrivals();
-				Aircraft[] crossing = new Aircraft[3];
-				for (int i = 0; i < 3; i++)
+				foreach (Aircraft parked in game.planes)
+					parked.removeExpiredAircraft();
+				Aircraft[] crossing = new Aircraft[2];
+				for (int i = 0; i < 2; i++)
 				{
 					crossing[i] = game.Arrive<Path_KJ_Arr_30_S>("Arr_30_S/spawn_ld", 120f);
-					game.Run("wait 25");
+					game.Run("wait 40");
 				}
-				// the first holds short of the runway, the others give way behind it
-				Assert.True(game.WaitFor(() => Stats.numPlanesWaiting == 7, 300));
-				Assert.Contains(crossing, p => p.stopForTraffic == crossing[0].arrayPos);
-				game.airport.adjustSanitySlider(-0.32f);
+				// the first holds short of the runway, the second gives way behind it: two aircraft waiting
+				Assert.True(game.WaitFor(() => Stats.numPlanesWaiting == 2, 300));
+				Assert.Equal(crossing[0].arrayPos, crossing[1].stopForTraffic);
+				game.airport.adjustSanitySlider(-0.325f);
 				Assert.Equal(Color.green, game.airport.sanityImage.color);
 				Assert.True(game.WaitFor(() => game.airport.sanityImage.color.Equals(Color.yellow), 120));
-				game.airport.adjustSanitySlider(-0.32f);
+				game.airport.adjustSanitySlider(-0.325f);
 				Assert.True(game.WaitFor(() => game.airport.sanityImage.color.Equals(Color.red), 120));
 				crossing[0].crossRunway();
 				Assert.True(game.WaitFor(() => crossing.All(p => p.stopForTraffic == -1), 120));

@@ -29,7 +29,8 @@ namespace StandIn
 		private static List<MonoBehaviour> awakeQueue;
 		private static string pendingScene;
 
-		public const int frameRate = 30;
+		// the frame rate the game asks for (Application.targetFrameRate), else 30 a second, as Unity does
+		public static int frameRate { get { return Application.targetFrameRate > 0 ? Application.targetFrameRate : 30; } }
 		public static int frame { get; private set; }
 		// scaled game time in seconds, a double so that long games keep their timers exact
 		internal static double time;

@@ -68,7 +68,7 @@ public class MiniMap : MonoBehaviour {
 		rot = new Quaternion ();
 		float rotationAmount = -towerCam.transform.localEulerAngles.y + 93;		//the 93 extra was a bit of trial & error to get the North to sync up with the minimap.
 
-		rot.eulerAngles = new Vector3 (miniMapCamera.transform.localEulerAngles.x, miniMapCamera.transform.localEulerAngles.y, rotationAmount); 		//this sets the rotation variable to be equal to a value in degrees
+		rot.eulerAngles = new Vector3 (miniMapCamera.transform.localEulerAngles.x, miniMapCamera.transform.localEulerAngles.x, rotationAmount); 		//this sets the rotation variable to be equal to a value in degrees
 		miniMapCamera.transform.rotation = rot; 			//this rotates miniMapCameraToEuler by rot
 
 
