@@ -80,18 +80,6 @@ namespace Tests
 			return condition();
 		}
 
-		// frames until the condition holds, giving the network (real time) up to that many seconds
-		public bool WaitForNetwork(Func<bool> condition, int seconds = 10)
-		{
-			DateTime end = DateTime.Now.AddSeconds(seconds);
-			while (!condition() && DateTime.Now < end)
-			{
-				Run("wait 0.1");
-				System.Threading.Thread.Sleep(10);
-			}
-			return condition();
-		}
-
 		// clicks the aircraft where `show` puts it on the screen; returns the screen after
 		public string Click(Aircraft plane)
 		{

@@ -49,13 +49,13 @@ namespace Tests
 				server.scores.Add(new Score { levelmode = 203, username = "cy", score = 40, date = Now(20) });
 				server.scores.Add(new Score { levelmode = 202, username = "dee", score = 50, date = Now(0.1) });
 				Assert.Contains("text Canvas/Points \"1500\"", game.Show());
-				game.Run("type Name Ace Pilot", "click Submit");
-				Assert.True(game.WaitForNetwork(() => Engine.scene == "HighScores"));
+				game.Run("type Name Ace Pilot", "click Submit", "wait 2");
+				Assert.Equal("HighScores", Engine.scene);
 				Score mine = server.scores.Single(s => s.username == "AcePilot");
 				Assert.Equal(203, mine.levelmode);
 				Assert.Equal(2, mine.score);
-				Assert.True(game.WaitForNetwork(() => game.Show().Contains("ThisMonth/name204 \"bob\"")));
 				string screen = game.Show();
+				Assert.Contains("ThisMonth/name204 \"bob\"", screen);
 				Assert.Contains("text Canvas/Title \"KINGSTON:  CONTINUOUS PLAY\"", screen);
 				Assert.Contains("Today/name1 \"AcePilot\"\ntext Canvas/Today/score1 \"2 planes\"", screen);
 				Assert.Contains("Today/rank2 \"2\"\ntext Canvas/Today/name2 \"bob\"", screen);
@@ -74,9 +74,8 @@ namespace Tests
 			Environment.SetEnvironmentVariable("WWW_HOST", "127.0.0.1:" + port);
 			using (Game game = PlayedKingston("Move100"))
 			{
-				game.Run("type Name Ace", "click Submit");
-				Assert.True(game.WaitForNetwork(() => Engine.scene == "HighScores"));
-				game.WaitForNetwork(() => false, 1);
+				game.Run("type Name Ace", "click Submit", "wait 2");
+				Assert.Equal("HighScores", Engine.scene);
 				string screen = game.Show();
 				Assert.Contains("text Canvas/Title \"KINGSTON:  MOVE 100\"", screen);
 				Assert.Contains("Today/name1 \"-\"", screen);
@@ -86,8 +85,7 @@ namespace Tests
 			using (Server server = new Server(port))
 			using (Game game = PlayedKingston("TimeTrial"))
 			{
-				game.Run("type Name Ace", "click Intro");
-				game.WaitForNetwork(() => false, 1);
+				game.Run("type Name Ace", "click Intro", "wait 1");
 				Assert.Equal("Intro", Engine.scene);
 				Assert.Empty(server.scores);
 			}

@@ -10,6 +10,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.Json;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace ScoreServer
@@ -41,11 +42,9 @@ namespace ScoreServer
 		public static int Main(string[] args)
 		{
 			int port = args.Length > 0 ? int.Parse(args[0]) : 8080;
-			using (new Server(port, args.Length > 1 ? args[1] : null))
-			{
-				Console.WriteLine("score server on 127.0.0.1:" + port + "; run the game with WWW_HOST=127.0.0.1:" + port + "; Enter stops it");
-				Console.ReadLine();
-			}
+			new Server(port, args.Length > 1 ? args[1] : null);
+			Console.WriteLine("score server on 127.0.0.1:" + port + "; run the game with WWW_HOST=127.0.0.1:" + port + "; Ctrl+C stops it");
+			Thread.Sleep(Timeout.Infinite);
 			return 0;
 		}
 

@@ -372,8 +372,6 @@ namespace StandIn
 		{
 			if (c.waitingOn is WaitForSeconds)
 				return time >= c.resumeAt;
-			if (c.waitingOn is WWW)
-				return ((WWW)c.waitingOn).isDone;
 			if (c.waitingOn is AsyncOperation)
 				return ((AsyncOperation)c.waitingOn).isDone;
 			return true;
