@@ -1,5 +1,5 @@
-// The other four airports: each runway button's departure takes off, and an arrival moved to another runway lands
-// and parks, with both traffic patterns.
+// The other four airports: the four gated planes, cleared at once on the runway buttons in turn, take off, and an
+// arrival moved to another runway lands and parks.
 using System.Linq;
 using StandIn;
 using UnityEngine;
@@ -30,15 +30,16 @@ namespace Tests
 			{
 				game.Airport(airport, runways, "ContinuousPlay");
 				game.NoMoreArrivals();
-				for (int button = 1; button <= buttons; button++)
+				// the four gated planes cleared at once, the runway buttons in turn
+				Aircraft[] gated = game.planes.Where(p => p.flightPhase == FlightPhase.requestingTaxi).ToArray();
+				for (int i = 0; i < gated.Length; i++)
 				{
-					Aircraft plane = game.planes.First(p => p.flightPhase == FlightPhase.requestingTaxi);
-					game.main.openAircraftPanel(plane.gameObject);
-					game.airport.GetComponent<clickScript>().activePlane = plane.gameObject;
-					game.Run("click Panel_RequestingTaxi/Panel/runway" + "ABC"[button - 1]);
-					Assert.True(game.WaitFor(() => Cleared(plane) && !plane.gameObject.activeSelf, 500), airport + " button " + button + ": " + plane.flightPhase + " " + plane.transform.position);
-					Assert.Equal(button, (int)Stats.sessionTakeoffs);
+					game.main.openAircraftPanel(gated[i].gameObject);
+					game.airport.GetComponent<clickScript>().activePlane = gated[i].gameObject;
+					game.Run("click Panel_RequestingTaxi/Panel/runway" + "ABC"[i % buttons], "wait 0.2");
 				}
+				Assert.True(game.WaitFor(() => gated.Count(p => Cleared(p) && p.gameObject.activeSelf) == 0, 600));
+				Assert.Equal(4f, Stats.sessionTakeoffs);
 
 				// the next arrival of the game's own, moved to the second runway
 				game.airport.aircraftInstantiateCounter = 0f;

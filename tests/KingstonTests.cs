@@ -71,6 +71,10 @@ namespace Tests
 				game.Click(plane);
 				game.Run("key l");
 				Assert.True(game.WaitFor(() => plane.speed == 0f && plane.flightPhase == FlightPhase.pastHoldLine, 60));
+				// the next one holds short behind it: the one lined up still goes
+				Aircraft second = game.planes.First(p => p.gate == 4);
+				second.assignTaxi(1);
+				Assert.True(game.WaitFor(() => second.speed == 0f && second.aircraftPath.holdShortLine.expired, 200));
 				game.Click(plane);
 				game.Run("key t");
 				Assert.True(game.WaitFor(() => Stats.sessionTakeoffs == 1, 60));
@@ -79,9 +83,6 @@ namespace Tests
 				Assert.True(Stats.sessionScore > 0);
 				Assert.True(game.WaitFor(() => !plane.gameObject.activeSelf, 200));
 
-				Aircraft second = game.planes.First(p => p.gate == 4);
-				game.Click(second);
-				game.Run("click Panel_RequestingTaxi/Panel/runwayA");
 				game.Click(second);
 				game.Run("click Panel_TaxiOut/Panel/iTakeOff");
 				Assert.True(second.immediateTakeoffAssigned);
@@ -106,7 +107,12 @@ namespace Tests
 				Assert.Equal(Instruction.holdShort, plane.instruction);
 				Assert.True(game.WaitFor(() => plane.speed == 0f, 120));
 				Assert.Contains("aircraft " + plane.callsign + " \"HOLD\\nRWY 30\"", game.Show());
-				game.Run("wait 20");
+				// a runway 30 departure climbs out past it
+				Aircraft departure = game.planes.First(p => p.gate == 3);
+				departure.assignTaxi(1);
+				departure.takeoff();
+				Assert.True(game.WaitFor(() => !departure.gameObject.activeSelf, 300));
+				Assert.Equal(0f, Stats.sessionMishaps);
 				Assert.Equal(FlightPhase.taxiShort, plane.flightPhase);
 				game.Click(plane);
 				game.Run("key c");

@@ -4,7 +4,9 @@ namespace Host
 {
 	public static partial class Layouts
 	{
-		// one runway, 12/30, between the north apron (gates 1 to 5) and the south apron (6 to 9)
+		// one runway, 12/30, between the north apron (gates 1 to 5) and the south apron (6 to 9); departures push back
+		// onto the apron lane, hold short on a connector beyond the runway end (clear of the one lining up) and enter
+		// without turning back; runway 30's north departures climb out on the centreline, clear of the crossing hold
 		public static readonly Layout KingstonJamaica = new Layout
 		{
 			ox = 5000f, oz = 4700f, axis = 112.5f,
@@ -21,10 +23,10 @@ namespace Host
 				"Arr_30_S: arrive 30; exit -200 20; makeAircraftATaxiShort -300 80; turn1 -450 120; turn2 -650 120; turn3 -850 120; holdForOther -1000 120; pastHoldForOther -1000 -95; parkingQueue -700 -95",
 				"Arr_12_N: arrive 12; exit 200 20; turn1 350 120; parkingQueue 500 120",
 				"Arr_12_S: arrive 12; exit -600 20; turn1 -450 -95; parkingQueue -250 -95",
-				"Dep_30_N: depart 30 R 100; push 292.5; apronTurn1 150 225; turn1 750 225; turn2 900 120; unused apronTurn2 apronTurn3 apronTurn4 holdForOther pastHoldForOther",
-				"Dep_30_S: depart 30 L 115; push 292.5; apronTurn1 700 -95",
-				"Dep_12_N: depart 12 L 100; push 112.5; turn1 -750 225; turn2 -950 120",
-				"Dep_12_S: depart 12 L 100; push 112.5; apronTurn1 -300 -95; holdForOther -1000 -95; pastHoldForOther -1000 120; turn1 -1150 120; turn2 -1350 120; turn3 -1550 120",
+				"Dep_30_N: depart 30 R 100; push 247.5; apronTurn1 150 225; turn1 750 225; turn2 2000 225; holdShortLine 2000 150; pastHoldShortLine 2000 80; departureTurn -3300 20 800; unused apronTurn2 apronTurn3 apronTurn4 holdForOther pastHoldForOther",
+				"Dep_30_S: depart 30 L 115; push 337.5; pushbackStop7 280 -48; apronTurn1 2000 -190; holdShortLine 2000 -120; pastHoldShortLine 2000 -40",
+				"Dep_12_N: depart 12 L 100; push 157.5; turn1 -750 225; turn2 -2000 225; holdShortLine -2000 150; pastHoldShortLine -2000 80",
+				"Dep_12_S: depart 12 L 100; push 67.5; pushbackStop6 109 -56; apronTurn1 -300 -95; holdForOther -1000 -95; pastHoldForOther -1000 120; turn1 -1100 225; turn2 -1500 225; turn3 -2000 225; holdShortLine -2000 150; pastHoldShortLine -2000 80",
 			},
 		};
 	}
