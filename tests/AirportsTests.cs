@@ -20,23 +20,23 @@ namespace Tests
 		}
 
 		[Theory]
-		[InlineData("TorontoIsland", "RunwaysA", 3)]
-		[InlineData("RockyMountain", "RunwaysB", 3)]
-		[InlineData("LaGuardia", "RunwaysA", 2)]
-		[InlineData("Vancouver", "RunwaysB", 2)]
-		public void DeparturesTakeOffFromEachRunwayAndARunwayChangeLands(string airport, string runways, int buttons)
+		[InlineData("TorontoIsland", "RunwaysA", "ABCC")]
+		[InlineData("RockyMountain", "RunwaysA", "BCAB")]
+		[InlineData("LaGuardia", "RunwaysA", "BBAA")]
+		[InlineData("Vancouver", "RunwaysB", "ABAB")]
+		public void DeparturesTakeOffFromEachRunwayAndARunwayChangeLands(string airport, string runways, string buttons)
 		{
 			using (Game game = new Game())
 			{
 				game.Airport(airport, runways, "ContinuousPlay");
 				game.NoMoreArrivals();
-				// the four gated planes cleared at once, the runway buttons in turn
+				// the four gated planes cleared at once, on these runway buttons
 				Aircraft[] gated = game.planes.Where(p => p.flightPhase == FlightPhase.requestingTaxi).ToArray();
 				for (int i = 0; i < gated.Length; i++)
 				{
 					game.main.openAircraftPanel(gated[i].gameObject);
 					game.airport.GetComponent<clickScript>().activePlane = gated[i].gameObject;
-					game.Run("click Panel_RequestingTaxi/Panel/runway" + "ABC"[i % buttons], "wait 0.2");
+					game.Run("click Panel_RequestingTaxi/Panel/runway" + buttons[i], "wait 0.2");
 				}
 				Assert.True(game.WaitFor(() => gated.Count(p => Cleared(p) && p.gameObject.activeSelf) == 0, 600));
 				Assert.Equal(4f, Stats.sessionTakeoffs);

@@ -7,7 +7,11 @@ namespace Host
 		// staggered parallels 12L/30R (north-east, next to the apron) and 12R/30L (south-west, reaching further
 		// north-west), crossed at right angles by 03/21 north-west of the apron; gates 1 to 4 (5 to 9 further
 		// south-east) face north-east onto the terminal, their lane is the parallel taxiway north-east of 12L/30R,
-		// taxiway B runs along 03/21 on its south-east side, and an end-around taxiway passes the 12L end
+		// taxiway B runs along 03/21 on its south-east side, and an end-around taxiway passes the 12L end.
+		// Traffic on the lane goes one way in each pattern, so no two aircraft meet head-on there: west with
+		// 21/12L/12R (arrivals from 21 come east on a taxiway between the lane and 12L and join the lane at its
+		// south-east end), east with 03/30L/30R (departures to 30L and 03 follow it to its south-east end and go
+		// round behind the 30R threshold; those to 03 go on round behind the 30L threshold and along its south side)
 		public static readonly Layout RockyMountain = new Layout
 		{
 			ox = 13950f, oz = -150f, axis = 125f, buttons = 3,
@@ -24,7 +28,7 @@ namespace Host
 			},
 			spare = new[] { 0f, 3000f },
 			groups = new[] {
-				"Arr_21: arrive 21; exit -800 -1700; makeAircraftATaxiShort -680 -1800; turn1 -550 -1700; holdForOther1 -550 -1480; pastHoldForOther1 -550 -1220; holdForOther2 -550 -680; pastHoldForOther2 -550 -420; parkingQueue -450 -260",
+				"Arr_21: arrive 21; exit -800 -1700; makeAircraftATaxiShort -680 -1800; turn1 -550 -1700; holdForOther1 -550 -1480; pastHoldForOther1 -550 -1220; holdForOther2 -550 -680; pastHoldForOther2 -550 -420; parkingQueue 620 -420",
 				"Arr_12L: arrive 12L; exit 500 -550; turn1 620 -420; parkingQueue 620 -300",
 				"Arr_12R: arrive 12R; exit 500 -1350; makeAircraftATaxiShort 620 -1220; holdForOther 640 -680; pastHoldForOther 640 -420; parkingQueue 620 -300",
 				"Arr_03: arrive 03; exit -800 -420; turn1 -700 -320; turn2 -580 -260; parkingQueue -430 -260",
@@ -33,8 +37,8 @@ namespace Host
 				"Dep_21: depart 21 L 100; push 125; turn1 -550 -260; turn2 -550 650",
 				"Dep_12L: depart 12L L 100; push 125; turn1 -500 -260; holdForOther -670 -260; pastHoldForOther -930 -260; turn2 -1200 -260",
 				"Dep_12R: depart 12R L 100; push 125; turn1 -500 -260; holdForOther -670 -260; pastHoldForOther -930 -260; turn2 -1600 -260; turn3 -1750 -400; turn4 -1750 -1100",
-				"Dep_03: depart 03 R 100; push 125; turn1 -550 -260; holdForOther1 -550 -420; pastHoldForOther1 -550 -680; makeAircraftATaxiShort -550 -900; holdForOther2 -550 -1220; pastHoldForOther2 -550 -1480; turn2 -550 -2050",
-				"Dep_30L: depart 30L R 100; push 305; turn1 600 -260; holdForOther 600 -420; pastHoldForOther 600 -680",
+				"Dep_03: depart 03 R 100; push 305; turn1 1850 -260; holdForOther1 1850 -420; pastHoldForOther1 1850 -680; makeAircraftATaxiShort 1850 -950; holdForOther2 1100 -1220; pastHoldForOther2 1100 -1500; turn2 -550 -2100",
+				"Dep_30L: depart 30L R 100; push 305; turn1 1850 -260; holdForOther 1850 -420; pastHoldForOther 1850 -680",
 				"Dep_30R: depart 30R R 100; push 305; turn1 1350 -260",
 			},
 		};

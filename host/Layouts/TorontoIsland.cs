@@ -6,9 +6,13 @@ namespace Host
 	{
 		// Toronto Island: 08/26 along the island, 06/24 crossing it at a shallow angle near its west end, 15/33 crossing
 		// both; the apron (gates 1 to 4, noses north) lies north of 24's threshold. Frame: a along 080, b to the north.
-		// Taxiways: the apron lane (b 950); a west taxiway 300 north of 06/24 that crosses 15/33 (to 15, 08 and, across
-		// 08/26 into the wedge, 06); taxiway C 200 east of 15/33 that crosses 06/24; an east taxiway (a 1150) from the
-		// apron past 24's threshold end down across 26 (to 26 and 33).
+		// Taxiways: the apron lane (b 950), one way westward in both patterns: every departure leaves it at its west end
+		// and every arrival joins it at its east end (queueing at 1200 900), so none meet head-on there. From the west
+		// end: a west taxiway 300 north of 06/24 that crosses 15/33 (to 15, 08 and, across 08/26 west of 08's threshold,
+		// 06), 24's hold, and a lane back east between the gates and 24's threshold (to 26, and round 26's threshold to
+		// 33), which arrivals from 24 and 33 join at its west end. Taxiway C 200 east of 15/33 crosses 06/24; an east
+		// taxiway (a 1200) leads from 08/26, 24's threshold end and taxiway C up to the apron's east end, and arrivals
+		// from 26 (across 15/33) come round east of 24's threshold (a 1000) to it.
 		// The world origin lies 1800 right of the 06 centreline, so 06's right-hand circuit is flown wide (3000), its
 		// right-base spawn sits far out, and 24's climb-out turns right.
 		public static readonly Layout TorontoIsland = new Layout
@@ -24,18 +28,18 @@ namespace Host
 			},
 			runways = new[] { "08 -2000 0 80 3450", "26 1450 0 260 3450", "06 -1852 -274 60 2434", "24 435 559 240 2434", "15 -418 1150 150 2075", "33 291 -800 330 2075" },
 			groups = new[] {
-				"Arr_06: arrive 06; exit 294 507; turn1 20 800; parkingQueue 150 950; rd -826 -3093 800; rb -5994 -4974 800; spawn_rb -4626 -8733 800; " + TorontoGateAlignB,
-				"Arr_08: arrive 08; exit 700 0; turn1 1200 750; parkingQueue 1100 950; " + TorontoGateAlignB,
-				"Arr_15: arrive 15; exit -65 180; makeAircraftATaxiShort 60 125; turn1 149 178; holdForOther 101 309; pastHoldForOther 19 535; turn2 60 690; turn3 40 840; parkingQueue 150 950; " + TorontoGateAlignB,
-				"Arr_24: arrive 24; exit -1683 -212; makeAircraftATaxiShort -1765 -150; holdForOther1 -1740 -105; pastHoldForOther1 -1740 105; turn1 -1550 160; holdForOther2 -344 595; pastHoldForOther2 -118 677; turn2 -15 714; turn3 40 840; parkingQueue 150 950; " + TorontoGateAlignB,
-				"Arr_26: arrive 26; exit -400 0; makeAircraftATaxiShort -490 85; turn1 -370 140; holdForOther -182 150; pastHoldForOther 74 150; turn2 700 300; turn3 1200 750; parkingQueue 1100 950; " + TorontoGateAlignB,
-				"Arr_33: arrive 33; exit -231 636; turn1 -80 690; turn2 40 840; parkingQueue 150 950; " + TorontoGateAlignB,
-				"Dep_06: depart 06 L 100; push 80; turn1 100 950; turn2 0 830; turn3 -24 711; holdForOther1 -118 677; pastHoldForOther1 -344 595; makeAircraftATaxiShort -475 547; turn4 -1550 160; holdForOther2 -1720 110; pastHoldForOther2 -1720 -110",
+				"Arr_06: arrive 06; exit 294 507; turn1 1200 750; parkingQueue 1200 900; rd -826 -3093 800; rb -5994 -4974 800; spawn_rb -4626 -8733 800; " + TorontoGateAlignB,
+				"Arr_08: arrive 08; exit 700 0; turn1 1200 750; parkingQueue 1200 900; " + TorontoGateAlignB,
+				"Arr_15: arrive 15; exit -65 180; makeAircraftATaxiShort 60 125; turn1 149 178; holdForOther 101 309; pastHoldForOther 19 535; turn2 250 700; turn3 1200 750; parkingQueue 1200 900; " + TorontoGateAlignB,
+				"Arr_24: arrive 24; exit -1683 -212; makeAircraftATaxiShort -1765 -150; holdForOther1 -1740 -105; pastHoldForOther1 -1740 105; turn1 -1550 160; holdForOther2 -344 595; pastHoldForOther2 -118 677; turn2 100 790; turn3 1150 790; parkingQueue 1200 900; " + TorontoGateAlignB,
+				"Arr_26: arrive 26; exit -400 0; makeAircraftATaxiShort -490 85; turn1 -370 140; holdForOther -182 150; pastHoldForOther 74 150; turn2 950 350; turn3 1000 790; parkingQueue 1200 900; " + TorontoGateAlignB,
+				"Arr_33: arrive 33; exit -231 636; turn1 100 790; turn2 1150 790; parkingQueue 1200 900; " + TorontoGateAlignB,
+				"Dep_06: depart 06 L 100; push 80; turn1 100 950; turn2 0 830; turn3 -24 711; holdForOther1 -118 677; pastHoldForOther1 -344 595; makeAircraftATaxiShort -475 547; turn4 -1650 350; holdForOther2 -2300 120; pastHoldForOther2 -2300 -120",
 				"Dep_08: depart 08 L 100; push 80; turn1 100 950; turn2 0 830; turn3 -24 711; holdForOther -118 677; pastHoldForOther -344 595; turn4 -1550 160",
 				"Dep_15: depart 15 L 100; push 80; turn1 100 950; turn2 -150 950; turn3 -273 1043",
-				"Dep_24: depart 24 R 100; push 80; turn1 130 790; departureTurn -3219 -26 800; endOfPath1 -5741 3100 800; endOfPath2 -6936 537 800",
-				"Dep_26: depart 26 R 100; push 260; turn1 1150 950; turn2 1150 180",
-				"Dep_33: depart 33 R 100; push 260; turn1 1150 950; holdForOther 1150 110; pastHoldForOther 1150 -110; turn2 650 -300; turn3 291 -449",
+				"Dep_24: depart 24 R 100; push 80; turn1 110 930; departureTurn -3219 -26 800; endOfPath1 -5741 3100 800; endOfPath2 -6936 537 800",
+				"Dep_26: depart 26 R 100; push 80; turn1 60 860; turn2 1150 600",
+				"Dep_33: depart 33 R 100; push 80; turn1 60 860; holdForOther 1250 560; pastHoldForOther 1400 420; turn2 1800 150; turn3 1800 -250",
 			},
 		};
 
