@@ -1,4 +1,4 @@
-// The other four airports: the four gated planes, cleared at once on the runway buttons in turn, take off, and an
+// The other four airports: the four gated planes, cleared at once on the runway buttons given, take off, and an
 // arrival moved to another runway lands and parks.
 using System.Linq;
 using StandIn;
