@@ -21,7 +21,9 @@ namespace Tests
 
 		[Theory]
 		[InlineData("TorontoIsland", "RunwaysA", "ABCC")]
+		[InlineData("TorontoIsland", "RunwaysB", "AAAA")]
 		[InlineData("RockyMountain", "RunwaysA", "BCAB")]
+		[InlineData("RockyMountain", "RunwaysB", "CCCC")]
 		[InlineData("LaGuardia", "RunwaysA", "BBAA")]
 		[InlineData("Vancouver", "RunwaysB", "ABAB")]
 		public void DeparturesTakeOffFromEachRunwayAndARunwayChangeLands(string airport, string runways, string buttons)

@@ -11,7 +11,8 @@ namespace Host
 		// Traffic on the lane goes one way in each pattern, so no two aircraft meet head-on there: west with
 		// 21/12L/12R (arrivals from 21 come east on a taxiway between the lane and 12L and join the lane at its
 		// south-east end), east with 03/30L/30R (departures to 30L and 03 follow it to its south-east end and go
-		// round behind the 30R threshold; those to 03 go on round behind the 30L threshold and along its south side)
+		// round behind the 30R threshold; those to 03 go on round behind the 30L threshold and along its south side).
+		// Departures hold short beyond their runway's end, so a plane lining up turns away from the queue behind it
 		public static readonly Layout RockyMountain = new Layout
 		{
 			ox = 13950f, oz = -150f, axis = 125f, buttons = 3,
@@ -34,12 +35,12 @@ namespace Host
 				"Arr_03: arrive 03; exit -800 -420; turn1 -700 -320; turn2 -580 -260; parkingQueue -430 -260",
 				"Arr_30L: arrive 30L; exit -1600 -1350; makeAircraftATaxiShort -1720 -1230; turn1 -1750 -1000; turn2 -1750 -400; turn3 -1600 -260; holdForOther -930 -260; pastHoldForOther -670 -260; parkingQueue -450 -260",
 				"Arr_30R: arrive 30R; exit -1200 -550; makeAircraftATaxiShort -1320 -430; turn1 -1200 -260; holdForOther -930 -260; pastHoldForOther -670 -260; parkingQueue -450 -260",
-				"Dep_21: depart 21 L 100; push 125; turn1 -550 -260; turn2 -550 650",
-				"Dep_12L: depart 12L L 100; push 125; turn1 -500 -260; holdForOther -670 -260; pastHoldForOther -930 -260; turn2 -1200 -260",
-				"Dep_12R: depart 12R L 100; push 125; turn1 -500 -260; holdForOther -670 -260; pastHoldForOther -930 -260; turn2 -1600 -260; turn3 -1750 -400; turn4 -1750 -1100",
-				"Dep_03: depart 03 R 100; push 305; turn1 1850 -260; holdForOther1 1850 -420; pastHoldForOther1 1850 -680; makeAircraftATaxiShort 1850 -950; holdForOther2 1100 -1220; pastHoldForOther2 1100 -1500; turn2 -550 -2100",
-				"Dep_30L: depart 30L R 100; push 305; turn1 1850 -260; holdForOther 1850 -420; pastHoldForOther 1850 -680",
-				"Dep_30R: depart 30R R 100; push 305; turn1 1350 -260",
+				"Dep_21: depart 21 L 100; push 125; turn1 -550 -260; turn2 -550 1100; holdShortLine -650 1100; pastHoldShortLine -720 1100",
+				"Dep_12L: depart 12L L 100; push 125; turn1 -500 -260; holdForOther -670 -260; pastHoldForOther -930 -260; turn2 -1600 -260; holdShortLine -1750 -400; pastHoldShortLine -1750 -480",
+				"Dep_12R: depart 12R L 100; push 125; turn1 -500 -260; holdForOther -670 -260; pastHoldForOther -930 -260; turn2 -1600 -260; turn3 -1750 -400; turn4 -2200 -1100; holdShortLine -2200 -1200; pastHoldShortLine -2200 -1280",
+				"Dep_03: depart 03 R 100; push 305; turn1 1850 -260; holdForOther1 1850 -420; pastHoldForOther1 1850 -680; makeAircraftATaxiShort 1850 -950; holdForOther2 1100 -1220; pastHoldForOther2 1100 -1500; turn2 -550 -2500; holdShortLine -650 -2500; pastHoldShortLine -720 -2500",
+				"Dep_30L: depart 30L R 100; push 305; turn1 1850 -260; holdForOther 1850 -420; pastHoldForOther 1850 -680; holdShortLine 1100 -1220; pastHoldShortLine 1000 -1280",
+				"Dep_30R: depart 30R R 100; push 305; turn1 1850 -260; holdShortLine 1850 -420; pastHoldShortLine 1800 -490",
 			},
 		};
 	}

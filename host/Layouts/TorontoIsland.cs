@@ -14,7 +14,9 @@ namespace Host
 		// taxiway (a 1200) leads from 08/26, 24's threshold end and taxiway C up to the apron's east end, and arrivals
 		// from 26 (across 15/33) come round east of 24's threshold (a 1000) to it.
 		// The world origin lies 1800 right of the 06 centreline, so 06's right-hand circuit is flown wide (3000), its
-		// right-base spawn sits far out, and 24's climb-out turns right.
+		// right-base spawn sits far out, and 24's climb-out turns right. Departures hold short beyond their runway's end
+		// (08's where 06's departures wait to cross it; 24's and 26's on the taxiways past their ends), so a plane lining up
+		// turns away from the queue.
 		public static readonly Layout TorontoIsland = new Layout
 		{
 			ox = 4086f, oz = 3937f, axis = 80f, buttons = 3,
@@ -34,12 +36,12 @@ namespace Host
 				"Arr_24: arrive 24; exit -1683 -212; makeAircraftATaxiShort -1765 -150; holdForOther1 -1740 -105; pastHoldForOther1 -1740 105; turn1 -1550 160; holdForOther2 -344 595; pastHoldForOther2 -118 677; turn2 100 790; turn3 1150 790; parkingQueue 1200 900; " + TorontoGateAlignB,
 				"Arr_26: arrive 26; exit -400 0; makeAircraftATaxiShort -490 85; turn1 -370 140; holdForOther -182 150; pastHoldForOther 74 150; turn2 950 350; turn3 1000 790; parkingQueue 1200 900; " + TorontoGateAlignB,
 				"Arr_33: arrive 33; exit -231 636; turn1 100 790; turn2 1150 790; parkingQueue 1200 900; " + TorontoGateAlignB,
-				"Dep_06: depart 06 L 100; push 80; turn1 100 950; turn2 0 830; turn3 -24 711; holdForOther1 -118 677; pastHoldForOther1 -344 595; makeAircraftATaxiShort -475 547; turn4 -1650 350; holdForOther2 -2300 120; pastHoldForOther2 -2300 -120",
-				"Dep_08: depart 08 L 100; push 80; turn1 100 950; turn2 0 830; turn3 -24 711; holdForOther -118 677; pastHoldForOther -344 595; turn4 -1550 160",
-				"Dep_15: depart 15 L 100; push 80; turn1 100 950; turn2 -150 950; turn3 -273 1043",
-				"Dep_24: depart 24 R 100; push 80; turn1 110 930; departureTurn -3219 -26 800; endOfPath1 -5741 3100 800; endOfPath2 -6936 537 800",
-				"Dep_26: depart 26 R 100; push 80; turn1 60 860; turn2 1150 600",
-				"Dep_33: depart 33 R 100; push 80; turn1 60 860; holdForOther 1250 560; pastHoldForOther 1400 420; turn2 1800 150; turn3 1800 -250",
+				"Dep_06: depart 06 L 100; push 80; turn1 100 950; turn2 0 830; turn3 -24 711; holdForOther1 -118 677; pastHoldForOther1 -344 595; makeAircraftATaxiShort -475 547; turn4 -1650 350; holdForOther2 -2300 120; pastHoldForOther2 -2300 -120; holdShortLine -2091 -201; pastHoldShortLine -2066 -272",
+				"Dep_08: depart 08 L 100; push 80; turn1 100 950; turn2 0 830; turn3 -24 711; holdForOther -118 677; pastHoldForOther -344 595; turn4 -1650 350; holdShortLine -2300 120; pastHoldShortLine -2250 60",
+				"Dep_15: depart 15 L 100; push 80; turn1 100 950; turn2 -150 950; turn3 -247 1265; holdShortLine -345 1389; pastHoldShortLine -416 1363",
+				"Dep_24: depart 24 R 100; push 80; turn1 60 860; holdShortLine 600 724; pastHoldShortLine 609 665; departureTurn -3219 -26 800; endOfPath1 -5741 3100 800; endOfPath2 -6936 537 800",
+				"Dep_26: depart 26 R 100; push 80; turn1 60 860; turn2 1250 560; holdShortLine 1726 200; pastHoldShortLine 1700 100",
+				"Dep_33: depart 33 R 100; push 80; turn1 60 860; holdForOther 1250 560; pastHoldForOther 1400 420; turn2 1800 150; turn3 1800 -250; holdShortLine 500 -937; pastHoldShortLine 430 -962",
 			},
 		};
 
