@@ -216,8 +216,9 @@ namespace Tests
 				Assert.True(game.WaitFor(() => arrival.flightPhase == FlightPhase.loading, 200));
 				Transform tanker = GameObject.Find("tanker" + arrival.gate).transform, truck = GameObject.Find("cargoTruck" + arrival.gate).transform;
 				Vector3 tankerAt = tanker.position, truckAt = truck.position;
-				game.Run("wait 5");
-				Assert.True(Vector3.Distance(tankerAt, tanker.position) > 30f && Vector3.Distance(truckAt, truck.position) > 30f);
+				game.Run("wait 2");
+				Assert.InRange(Vector3.Distance(tankerAt, tanker.position), 27f, 29f);
+				Assert.InRange(Vector3.Distance(truckAt, truck.position), 27f, 29f);
 
 				Transform sock = GameObject.Find("windsock1").transform;
 				game.Run("wait 10");

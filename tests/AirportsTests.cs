@@ -57,5 +57,20 @@ namespace Tests
 				Assert.Equal(1f, Stats.sessionLandings);
 			}
 		}
+
+		[Fact]
+		public void VancouverGoAroundsKeepTheRunwayTheyWereLandingOn()
+		{
+			using (Game game = new Game())
+			{
+				game.Airport("Vancouver", "RunwaysB", "ContinuousPlay");
+				game.NoMoreArrivals();
+				Aircraft[] arrivals = { game.Arrive<Path_VH_Arr_09>("Arr_09/spawn_ld", 270f), game.Arrive<Path_VH_Arr_17>("Arr_17/spawn_ld", 350f),
+					game.Arrive<Path_VH_Arr_27>("Arr_27/spawn_ld", 90f), game.Arrive<Path_VH_Arr_35>("Arr_35/spawn_ld", 170f) };
+				foreach (Aircraft plane in arrivals)
+					plane.assignedGoAround();
+				Assert.Equal(new[] { "09", "17", "27", "35" }, arrivals.Select(p => p.runwayUsing));
+			}
+		}
 	}
 }

@@ -31,6 +31,21 @@ namespace Tests
 				Assert.True(game.WaitFor(() => arrival.flightPhase == FlightPhase.requestingTaxi, 300));
 				Assert.Contains("aircraft " + arrival.callsign + " \"READY\"", game.Show());
 			}
+			// two that find every gate taken both wait, and each gets one of the next gates freed
+			using (Game game = new Game())
+			{
+				game.Airport("KingstonJamaica", runway30, "ContinuousPlay");
+				game.NoMoreArrivals();
+				Aircraft[] gated = game.planes.Where(p => p.gate == 1 || p.gate == 2).ToArray();
+				Aircraft[] waiting = { game.Arrive<Path_KJ_Arr_30_N>("Arr_30_N/spawn_ld", 120f), game.Arrive<Path_KJ_Arr_30_N>("Arr_30_N/spawn_rd", 120f) };
+				foreach (Aircraft plane in waiting)
+					plane.assignAvailableGate();
+				Assert.All(waiting, p => Assert.Equal(0, p.gate));
+				foreach (Aircraft plane in gated)
+					plane.assignTaxi(1);
+				Assert.True(game.WaitFor(() => waiting.All(p => p.gate != 0), 60));
+				Assert.Equal(new[] { 1, 2 }, waiting.Select(p => p.gate).OrderBy(g => g));
+			}
 		}
 
 		[Fact]
@@ -153,6 +168,8 @@ namespace Tests
 
 				// too high at the threshold: a go-around of its own
 				Aircraft high = game.Arrive<Path_KJ_Arr_30_N>("Arr_30_N/spawn_lb", 5f);
+				// abeam its base leg, outside the cone around final: it flies the base leg
+				Assert.Equal("lb", high.aircraftPath.waypointList[0].name);
 				Assert.True(game.WaitFor(() => high.flightPhase == FlightPhase.final && high.aircraftPath.final3.expired, 200));
 				while (high.distanceToThreshold > 250f)
 					game.Run("wait 0.1");
@@ -193,7 +210,7 @@ namespace Tests
 				game.airport.adjustSanitySlider(-0.325f);
 				Assert.True(game.WaitFor(() => game.airport.sanityImage.color.Equals(Color.red), 120));
 				crossing[0].crossRunway();
-				Assert.True(game.WaitFor(() => crossing.All(p => p.stopForTraffic == -1), 120));
+				Assert.True(game.WaitFor(() => crossing.All(p => p.stopForTraffic == -1 && p.holdingAircraft == -1), 120));
 			}
 		}
 
@@ -209,6 +226,15 @@ namespace Tests
 				waiting.assignTaxi(1);
 				waiting.lineUp();
 				Assert.True(game.WaitFor(() => waiting.flightPhase == FlightPhase.pastHoldLine && waiting.speed == 0f, 200));
+				// two others over one spot high above, held for each other, one at speed: no crash of theirs, and the
+				// pairs after them are still checked
+				Aircraft[] high = game.planes.Where(p => p.gate == 1 || p.gate == 2).ToArray();
+				foreach (Aircraft plane in high)
+				{
+					plane.transform.position = new Vector3(0f, 500f, 0f);
+					plane.stopForTraffic = high.First(p => p != plane).arrayPos;
+				}
+				high[0].speed = high[0].normalSpeed;
 				Aircraft landing = game.Arrive<Path_KJ_Arr_30_N>("Arr_30_N/spawn_lb", 5f);
 				Assert.True(game.WaitFor(() => Stats.sessionMishaps == 1, 200));
 				string screen = game.Show();
@@ -217,6 +243,7 @@ namespace Tests
 				Assert.Contains("\"Ouch!  You just had your FIRST CRASH!\"", screen);
 				Assert.Equal(1, PlayerPrefs.GetInt("crash1"));
 				Assert.False(waiting.gameObject.activeSelf || landing.gameObject.activeSelf);
+				Assert.True(high.All(p => p.gameObject.activeSelf));
 				Assert.NotNull(GameObject.Find("explosion(Clone)"));
 				Assert.NotNull(GameObject.Find("debris747(Clone)") ?? GameObject.Find("debris767(Clone)") ?? GameObject.Find("debris757(Clone)") ?? GameObject.Find("debris320(Clone)") ?? GameObject.Find("debrisDH8(Clone)"));
 				Assert.False(game.airport.popupGameOver.activeSelf);

@@ -1222,9 +1222,6 @@ public class Aircraft : MonoBehaviour {
 		}
 		instruction = Instruction.lineUp;
 		sounds.transmissionQueue(voice, callsign, "line_up", runwayUsing);
-		if (pushback == false) {
-			speedAssigned = taxiSpeed;
-		}
 		taxiSpeed = 20.0f;
 		turnSpeed = 20.0f;
 		if (aircraftType == AircraftType.C172F || aircraftType == AircraftType.CL215F || aircraftType == AircraftType.DHC2F || aircraftType == AircraftType.DHC3F || aircraftType == AircraftType.DHC6F) {
@@ -1233,6 +1230,9 @@ public class Aircraft : MonoBehaviour {
 			turnSpeed = 8.0f;
 		}
 		immediateTakeoffAssigned = false;
+		if (pushback == false) {
+			speedAssigned = taxiSpeed;
+		}
 	}	
 	
 	public void takeoff(){

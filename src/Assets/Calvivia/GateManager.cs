@@ -14,8 +14,8 @@ public class GateManager: MonoBehaviour{
 	static public List<Gate> availableGateListApron1 = new List<Gate> ();
 	static public List<Gate> availableGateListApron2 = new List<Gate> ();
 
-	static public GameObject waitingAircraftApron1;
-	static public GameObject waitingAircraftApron2;
+	static public List<GameObject> waitingAircraftApron1 = new List<GameObject> ();
+	static public List<GameObject> waitingAircraftApron2 = new List<GameObject> ();
 
 
 	static public void initialize(){
@@ -28,6 +28,8 @@ public class GateManager: MonoBehaviour{
         gate7 = new Gate (false, 7);
         gate8 = new Gate (false, 8);
         gate9 = new Gate (false, 9);
+        waitingAircraftApron1.Clear ();
+        waitingAircraftApron2.Clear ();
 	}
 
     static public void assignAvailableGate(GameObject ac){
@@ -42,7 +44,7 @@ public class GateManager: MonoBehaviour{
                 Debug.Log ("Line39 all gates taken " + a.aircraftPath.path);
                 a.speed = 0;
                 a.speedAssigned = 0;
-                waitingAircraftApron1 = ac;
+                waitingAircraftApron1.Add(ac);
                 a.gate = 0;
             }
             else{
@@ -83,7 +85,7 @@ public class GateManager: MonoBehaviour{
                 Debug.Log ("Line63 all gates taken ");
                 a.speed = 0;
                 a.speedAssigned = 0;
-                waitingAircraftApron2 = ac;
+                waitingAircraftApron2.Add(ac);
                 a.gate = 0;
             }
             else{
@@ -161,20 +163,20 @@ public class GateManager: MonoBehaviour{
 
 
         // if there is a waiting plane in apron 1, deal with it
-        if( a.apron == 1 && waitingAircraftApron1 != null){
-            Debug.Log ("waitingAircraftApron1 " + waitingAircraftApron1) ;
-            a = waitingAircraftApron1.GetComponent<Aircraft>();
-            GateManager.assignAvailableGate (waitingAircraftApron1);
-            waitingAircraftApron1 = null;
+        if( a.apron == 1 && waitingAircraftApron1.Count > 0){
+            Debug.Log ("waitingAircraftApron1 " + waitingAircraftApron1[0]) ;
+            a = waitingAircraftApron1[0].GetComponent<Aircraft>();
+            GateManager.assignAvailableGate (waitingAircraftApron1[0]);
+            waitingAircraftApron1.RemoveAt (0);
             a.speedAssigned = a.taxiSpeed;
             Debug.Log ("Line127 waiting aircraft apron 1 dealt with, given gate " + a.gate);
         }
 
         // if there is a waiting plane in apron 2, deal with it
-        if( a.apron == 2 && waitingAircraftApron2 != null){
-            a = waitingAircraftApron2.GetComponent<Aircraft>();
-            GateManager.assignAvailableGate (waitingAircraftApron2);
-            waitingAircraftApron2 = null;
+        if( a.apron == 2 && waitingAircraftApron2.Count > 0){
+            a = waitingAircraftApron2[0].GetComponent<Aircraft>();
+            GateManager.assignAvailableGate (waitingAircraftApron2[0]);
+            waitingAircraftApron2.RemoveAt (0);
             a.speedAssigned = a.taxiSpeed;
             Debug.Log ("Line135 waiting aircraft apron 2 dealt with, given gate " + a.gate);
         }

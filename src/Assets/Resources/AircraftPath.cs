@@ -1617,12 +1617,12 @@ public class AircraftPath : MonoBehaviour {
 	{
 		// turn to waypoint
 		float deltaB, deltaA;
-		deltaA = waypointList[0].x - gameObject.transform.position.x;
-		deltaB = waypointList[0].z - gameObject.transform.position.z;
+		deltaA = waypoint.x - gameObject.transform.position.x;
+		deltaB = waypoint.z - gameObject.transform.position.z;
 		float radiansToTarget = Mathf.Atan2(deltaA, deltaB) ;
 		float degreesToTarget = radiansToTarget * MATH180DIVPI;
 		
-		aircraft.altitudeAssigned = waypointList[0].y; // change the aircraft's altitude
+		aircraft.altitudeAssigned = waypoint.y; // change the aircraft's altitude
 		
 		return fixDegrees(degreesToTarget);
 	}

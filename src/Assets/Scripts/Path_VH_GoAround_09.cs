@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// All go around paths after 04 runway. 
+/// All go around paths after 09 runway. 
 /// </summary>
 public class Path_VH_GoAround_09 : AircraftPath {
 
@@ -20,7 +20,7 @@ public class Path_VH_GoAround_09 : AircraftPath {
 
         waypointList.Add(goAroundEndOfPath);
 		
-        aircraft.runwayUsing = "04";
+        aircraft.runwayUsing = "09";
         aircraft.runwayCrossing = "99C";
 	}
 }

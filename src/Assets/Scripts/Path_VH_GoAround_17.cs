@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// All go around paths after 31 runway. 
+/// All go around paths after 17 runway. 
 /// </summary>
 public class Path_VH_GoAround_17 : AircraftPath {
 
@@ -20,7 +20,7 @@ public class Path_VH_GoAround_17 : AircraftPath {
 
         waypointList.Add(goAroundEndOfPath);
 		
-        aircraft.runwayUsing = "31";
+        aircraft.runwayUsing = "17";
         aircraft.runwayCrossing = "99C";
 	}
 }

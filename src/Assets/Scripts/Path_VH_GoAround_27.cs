@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// All go around paths after 13 runway. 
+/// All go around paths after 27 runway. 
 /// </summary>
 public class Path_VH_GoAround_27 : AircraftPath {
 
@@ -20,7 +20,7 @@ public class Path_VH_GoAround_27 : AircraftPath {
 
         waypointList.Add(goAroundEndOfPath);
 		
-        aircraft.runwayUsing = "13";
+        aircraft.runwayUsing = "27";
         aircraft.runwayCrossing = "99C";
 	}
 }

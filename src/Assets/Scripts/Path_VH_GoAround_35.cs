@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// All go around paths after 22 runway. 
+/// All go around paths after 35 runway. 
 /// </summary>
 public class Path_VH_GoAround_35 : AircraftPath {
 
@@ -20,7 +20,7 @@ public class Path_VH_GoAround_35 : AircraftPath {
 
         waypointList.Add(goAroundEndOfPath);
 		
-        aircraft.runwayUsing = "22";
+        aircraft.runwayUsing = "35";
         aircraft.runwayCrossing = "99C";
 	}
 }

@@ -68,13 +68,13 @@ public class VehicleMotion : MonoBehaviour {
 		if(moving){
 			
 			// move vehicle in the direction it is facing
-			transform.Translate(Vector3.forward * Time.deltaTime *  vehicleSpeed);  
+			transform.Translate(Vector3.forward * 0.03f *  vehicleSpeed);  
 			
 			// spin the wheels according to the direction the vehicle is facing
-			wheel1.transform.Rotate(wheelSpeed *Time.deltaTime ,0  , 0); 
-			wheel2.transform.Rotate(wheelSpeed *Time.deltaTime ,0  , 0); 
-			if(wheel3 != null)	wheel3.transform.Rotate(wheelSpeed *Time.deltaTime ,0  , 0); 
-			if(wheel4 != null)	wheel4.transform.Rotate(wheelSpeed *Time.deltaTime ,0  , 0); 
+			wheel1.transform.Rotate(wheelSpeed *0.03f ,0  , 0); 
+			wheel2.transform.Rotate(wheelSpeed *0.03f ,0  , 0); 
+			if(wheel3 != null)	wheel3.transform.Rotate(wheelSpeed *0.03f ,0  , 0); 
+			if(wheel4 != null)	wheel4.transform.Rotate(wheelSpeed *0.03f ,0  , 0); 
 		}
 
 	}

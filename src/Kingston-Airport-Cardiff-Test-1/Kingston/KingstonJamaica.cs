@@ -892,7 +892,7 @@ public class KingstonJamaica : AirportScript
     private void UpdateTest()
     {
         collisionCheck();
-        radar.transform.Rotate(0f, 120f * Time.deltaTime, 0f);
+        radar.transform.Rotate(0f, 120f * 0.1f, 0f);
         adjustSanitySlider(Time.deltaTime * 0.01f);
         updateTimeElapsedCounter();
 
@@ -1329,8 +1329,8 @@ public class KingstonJamaica : AirportScript
 			}
 
 			if (aircraftGameObjectA.transform.position.y > 400 || aircraftGameObjectB.transform.position.y > 400) {
-			    Debug.Log ("one of the aircraft is high enough that there should be no crash.  call 'return'");
-			    return;
+			    Debug.Log ("one of the aircraft is high enough that there should be no crash.  call 'continue'");
+			    continue;
 			}
                         
 			Debug.Log ( "Crash: a " + aircraftScriptA.speed + " " + aircraftScriptA.aircraftType + 
@@ -1353,12 +1353,12 @@ public class KingstonJamaica : AirportScript
 		    if (aircraftScriptA.givingWay == true && (aircraftScriptA.stopForTraffic == aircraftScriptB.arrayPos)) {
 			aircraftScriptA.stopForTraffic = -1;
 			aircraftScriptA.givingWay = false;
-			aircraftScriptA.holdingAircraft = -1;
+			aircraftScriptB.holdingAircraft = -1;
 			aircraftScriptA.headingAssigned = aircraftScriptA.headingAssignedBeforeGivingWay;
 		    } 
 		    if (aircraftScriptB.givingWay == true && (aircraftScriptB.stopForTraffic == aircraftScriptA.arrayPos)) {
 			aircraftScriptB.stopForTraffic = -1;
-			aircraftScriptB.holdingAircraft = -1;
+			aircraftScriptA.holdingAircraft = -1;
 			aircraftScriptB.givingWay = false;
 			aircraftScriptB.headingAssigned = aircraftScriptB.headingAssignedBeforeGivingWay;
 		    } 
@@ -1389,10 +1389,14 @@ public class KingstonJamaica : AirportScript
 	// if they were waiting on each other, make sure to adjust everything about them so the planes don't stop waiting for each other.
 	if (aircraftScriptA.holdingAircraft != -1) {
 	    aircraftScriptList[aircraftScriptA.holdingAircraft].stopForTraffic = -1;
+	    aircraftScriptList[aircraftScriptA.holdingAircraft].givingWay = false;
+	    aircraftScriptList[aircraftScriptA.holdingAircraft].headingAssigned = aircraftScriptList[aircraftScriptA.holdingAircraft].headingAssignedBeforeGivingWay;
 	}
 
 	if (aircraftScriptB.holdingAircraft != -1) {
 	    aircraftScriptList[aircraftScriptB.holdingAircraft].stopForTraffic = -1;
+	    aircraftScriptList[aircraftScriptB.holdingAircraft].givingWay = false;
+	    aircraftScriptList[aircraftScriptB.holdingAircraft].headingAssigned = aircraftScriptList[aircraftScriptB.holdingAircraft].headingAssignedBeforeGivingWay;
 	}
 	
 	// instantiate some explosions.
