@@ -357,6 +357,16 @@ namespace Tests
 					Assert.False(sounds.frequencyActive);
 					plane.removeExpiredAircraft();
 				}
+				// one that calls while the frequency is busy waits with its clips, and so does the next one
+				Aircraft[] callers = { game.Arrive<Path_KJ_Arr_30_N>("Arr_30_N/spawn_ld", 120f), game.Arrive<Path_KJ_Arr_30_N>("Arr_30_N/spawn_rd", 120f),
+					game.Arrive<Path_KJ_Arr_30_N>("Arr_30_N/spawn_lb", 5f) };
+				game.Run("wait 0.1");
+				foreach (Aircraft plane in callers)
+					plane.voice = 1;
+				callers[0].assignedSlower();
+				callers[1].assignedFaster();
+				callers[2].assignedSlower();
+				Assert.True(game.WaitFor(() => sounds.activeVoiceList.Contains(GameObject.Find("TowerCam").GetComponent<Voice1>().speed_up), 10));
 			}
 		}
 	}

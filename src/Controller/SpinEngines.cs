@@ -9,6 +9,6 @@ public class SpinEngines : MonoBehaviour{
 
     void UpdateTest()
     {
-        transform.Rotate(0, 0, 600 * Time.deltaTime);
+        transform.Rotate(0, 0, 600 * 0.03f);
     }
 }

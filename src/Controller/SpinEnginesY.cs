@@ -10,6 +10,6 @@ public class SpinEnginesY : MonoBehaviour
 	
 	void UpdateTest()
 	{
-		transform.Rotate(0, 600 * Time.deltaTime, 0);
+		transform.Rotate(0, 600 * 0.03f, 0);
 	}
 }

@@ -14,7 +14,7 @@ public class SpinPropeller_C172F : MonoBehaviour{
 
     void UpdateTest()
     {
-        speed = Mathf.Lerp(speed, aircraft.targetPropSpeed, 0.1f * Time.deltaTime);
-        propeller.transform.Rotate(0, speed * Time.deltaTime, 0);
+        speed = Mathf.Lerp(speed, aircraft.targetPropSpeed, 0.1f * 0.03f);
+        propeller.transform.Rotate(0, speed * 0.03f, 0);
     }
 }

@@ -16,8 +16,8 @@ public class SpinPropellers : MonoBehaviour{
 
     void UpdateTest()
     {
-        speed = Mathf.Lerp(speed, aircraft.targetPropSpeed, 0.1f * Time.deltaTime);
-        leftPropeller.transform.Rotate(0, 0, speed * Time.deltaTime);
-        rightPropeller.transform.Rotate(0, 0, speed * Time.deltaTime);
+        speed = Mathf.Lerp(speed, aircraft.targetPropSpeed, 0.1f * 0.03f);
+        leftPropeller.transform.Rotate(0, 0, speed * 0.03f);
+        rightPropeller.transform.Rotate(0, 0, speed * 0.03f);
     }
 }

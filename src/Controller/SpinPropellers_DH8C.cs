@@ -15,8 +15,8 @@ public class SpinPropellersDH8C : MonoBehaviour{
 
     void UpdateTest()
     {
-        speed = Mathf.Lerp(speed, aircraft.targetPropSpeed, 0.1f * Time.deltaTime);
-        leftPropeller.transform.Rotate(0, speed * Time.deltaTime, 0);
-        rightPropeller.transform.Rotate(0, speed * Time.deltaTime, 0);
+        speed = Mathf.Lerp(speed, aircraft.targetPropSpeed, 0.1f * 0.03f);
+        leftPropeller.transform.Rotate(0, speed * 0.03f, 0);
+        rightPropeller.transform.Rotate(0, speed * 0.03f, 0);
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's player loop: it keeps the scene's objects, runs Awake, Start and Update,
-// Invoke/InvokeRepeating, coroutines, delayed Destroy and Rigidbody motion on scaled time, and loads scenes by
+// Invoke/InvokeRepeating/CancelInvoke, coroutines, delayed Destroy and Rigidbody motion on scaled time, and loads scenes by
 // name through the builders that the host registers. The host (and the tests) drive it a frame at a time.
 using System;
 using System.Collections;
@@ -44,6 +44,7 @@ namespace StandIn
 		{
 			public MonoBehaviour target;
 			public Action method;
+			public string name;
 			public double due;
 			public float rate;
 		}
@@ -303,14 +304,19 @@ namespace StandIn
 
 		internal static void Invoke(MonoBehaviour target, string methodName, float delay, float rate)
 		{
-			invocations.Add(new Invocation { target = target, method = Method(target, methodName), due = time + delay, rate = rate });
+			invocations.Add(new Invocation { target = target, method = Method(target, methodName), name = methodName, due = time + delay, rate = rate });
+		}
+
+		internal static void CancelInvoke(MonoBehaviour target, string methodName)
+		{
+			invocations.RemoveAll(i => i.target == target && i.name == methodName);
 		}
 
 		private static void RunInvocations()
 		{
 			foreach (Invocation i in invocations.ToArray())
 			{
-				while (!i.target.destroyed && i.due <= time)
+				while (!i.target.destroyed && i.due <= time && invocations.Contains(i))
 				{
 					try
 					{

@@ -191,7 +191,7 @@ namespace UnityEngine
 
 	// a plain HTTP GET, done in the constructor, so that it has finished by the time the game looks at it again.
 	// WWW_HOST=host:port sends every request there instead of to the URL's own host, path and query kept.
-	public sealed class WWW
+	public sealed class WWW : IDisposable
 	{
 		private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 
@@ -222,6 +222,9 @@ namespace UnityEngine
 		}
 
 		public static string EscapeURL(string s) { return System.Net.WebUtility.UrlEncode(s); }
+
+		// the answer is read whole when the request is made, so nothing is left to release
+		public void Dispose() { }
 	}
 }
 

@@ -18,6 +18,6 @@ public class DoorScript : MonoBehaviour {
 
 	void UpdateTest () {
 		Quaternion doorRotation = Quaternion.Euler (0, open ? openAngle : 0, 0);
-		transform.localRotation = Quaternion.Slerp (transform.localRotation, doorRotation, smooth * Time.deltaTime);
+		transform.localRotation = Quaternion.Slerp (transform.localRotation, doorRotation, smooth * 0.03f);
 	}
 }

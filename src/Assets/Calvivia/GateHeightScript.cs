@@ -20,10 +20,10 @@ public class GateHeightScript : MonoBehaviour {
 	void UpdateTest () {
 				if (open == true) {
 						Quaternion neutralRotation = Quaternion.Euler (neutralAngle, 0, 0);
-						transform.localRotation = Quaternion.Slerp (transform.localRotation, neutralRotation, smooth * Time.deltaTime);
+						transform.localRotation = Quaternion.Slerp (transform.localRotation, neutralRotation, smooth * 0.03f);
 				} else {
 						Quaternion gateRotation = Quaternion.Euler (gateAngle, 0, 0);
-						transform.localRotation = Quaternion.Slerp (transform.localRotation, gateRotation, smooth * Time.deltaTime);
+						transform.localRotation = Quaternion.Slerp (transform.localRotation, gateRotation, smooth * 0.03f);
 				}
 	}
 }

@@ -23,6 +23,7 @@ public class AchievementNotification : MonoBehaviour {
 	public void showWindow(string txt, bool img = true) {
 		comment.text = txt;
 		targetYPos = Screen.height - 100;
+		CancelInvoke ("hideWindow");
 		Invoke ("hideWindow", 10.0f);
 
 		if(img) {

@@ -768,6 +768,7 @@ public class HighScores : MonoBehaviour
                 }
             }
         }
+        hs_get.Dispose();
         StartCoroutine(GetScores7());
     }
 
@@ -1065,6 +1066,7 @@ public class HighScores : MonoBehaviour
                 }
             }
         }
+        hs_get7.Dispose();
         StartCoroutine(GetScores30());
     }
     IEnumerator GetScores30()
@@ -1361,6 +1363,7 @@ public class HighScores : MonoBehaviour
                 }
             }
         }
+        hs_get30.Dispose();
     }
 
     public void selectIntro()

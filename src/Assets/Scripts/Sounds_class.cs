@@ -59,7 +59,9 @@ public class Sounds : MonoBehaviour {
     /// <param name="rwy"></param>
     public void transmissionQueue(int voice, string csign, string rep, string rwy) {
 
-        pendingVoiceList.Clear();
+        if (!frequencyActive) {
+            pendingVoiceList.Clear();
+        }
 		
 		switch(voice) {
             case 1 : voiceFile = GetComponent<Voice1>();
@@ -125,8 +127,9 @@ public class Sounds : MonoBehaviour {
         float wait = activeVoiceList[0].length + gapAdjust;
 		
         Invoke ("continueVoiceList", wait);
-        cockpitSoundAudioSource.PlayOneShot(voiceFile.cockpit);
+        cockpitSoundAudioSource.clip = voiceFile.cockpit;
         cockpitSoundAudioSource.loop = true;
+        cockpitSoundAudioSource.Play();
     }
 
     /// <summary>
@@ -141,7 +144,7 @@ public class Sounds : MonoBehaviour {
             activeVoiceListEmpty = true;
             finishedTransmission();
         } else {
-            voiceAudioSource.PlayOneShot (activeVoiceList[0]);
+            voiceAudioSource.PlayOneShot (activeVoiceList[0], volume);
             float wait = activeVoiceList[0].length + gapAdjust;
             Invoke ("continueVoiceList", wait);
         }

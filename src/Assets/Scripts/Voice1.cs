@@ -29,7 +29,7 @@ public class Voice1 : VoiceScript {
         budget = (AudioClip) Resources.Load("voices1/budget");
         bigjet = (AudioClip) Resources.Load("voices1/bigjet");
         jet = (AudioClip) Resources.Load("voices1/jet");
-        transamerica = (AudioClip) Resources.Load("voices1/zero");
+        transamerica = (AudioClip) Resources.Load("voices1/transamerica");
         pacific = (AudioClip) Resources.Load("voices1/pacific");
         atlantic = (AudioClip) Resources.Load("voices1/atlantic");
         prairie = (AudioClip) Resources.Load("voices1/prairie");

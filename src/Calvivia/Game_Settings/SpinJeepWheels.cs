@@ -31,10 +31,10 @@ public class SpinJeepWheels : MonoBehaviour {
 
 
         if(jeepMotion.pushback  ||  jeepMotion.state == "departing" ){
-            frontLeftWheel.transform.Rotate(jeepMotion.targetJeepWheelSpeed *Time.deltaTime ,0  , 0);   
-            frontRightWheel.transform.Rotate(jeepMotion.targetJeepWheelSpeed *Time.deltaTime  ,0  , 0); 
-            rearLeftWheel.transform.Rotate(jeepMotion.targetJeepWheelSpeed *Time.deltaTime ,0  , 0); 
-            rearRightWheel.transform.Rotate(jeepMotion.targetJeepWheelSpeed *Time.deltaTime  ,0  , 0); 
+            frontLeftWheel.transform.Rotate(jeepMotion.targetJeepWheelSpeed *0.03f ,0  , 0);   
+            frontRightWheel.transform.Rotate(jeepMotion.targetJeepWheelSpeed *0.03f  ,0  , 0); 
+            rearLeftWheel.transform.Rotate(jeepMotion.targetJeepWheelSpeed *0.03f ,0  , 0); 
+            rearRightWheel.transform.Rotate(jeepMotion.targetJeepWheelSpeed *0.03f  ,0  , 0); 
         }
 
 

@@ -237,12 +237,12 @@ public class Main : MonoBehaviour {
     
     public void openAircraftPanel (GameObject activePlane)
     {
-        activePlane.GetComponent<Aircraft>().aircraftLabel.transform.Find("DataTagPanel/Image").GetComponent<Image>().color = Color.green;
-        activePlane.GetComponent<Aircraft>().aircraftLabel.transform.Find("DataTagPanel/SuperText").GetComponent<Text>().color = Color.green;
-
         if (panelIsOpen) {
             return;
         }
+        activePlane.GetComponent<Aircraft>().aircraftLabel.transform.Find("DataTagPanel/Image").GetComponent<Image>().color = Color.green;
+        activePlane.GetComponent<Aircraft>().aircraftLabel.transform.Find("DataTagPanel/SuperText").GetComponent<Text>().color = Color.green;
+
         panelIsOpen = true;
         FlightPhase temp = activePlane.GetComponent<Aircraft>().flightPhase;
         aircraftWithOpenPanel = null;
