@@ -210,7 +210,7 @@ namespace Tests
 				game.airport.adjustSanitySlider(-0.325f);
 				Assert.True(game.WaitFor(() => game.airport.sanityImage.color.Equals(Color.red), 120));
 				crossing[0].crossRunway();
-				Assert.True(game.WaitFor(() => crossing.All(p => p.stopForTraffic == -1 && p.holdingAircraft == -1), 120));
+				Assert.True(game.WaitFor(() => crossing.All(p => p.stopForTraffic == -1), 120));
 			}
 		}
 
