@@ -47,6 +47,7 @@ namespace StandIn
 			public string name;
 			public double due;
 			public float rate;
+			public bool cancelled;
 		}
 
 		private static readonly Action nothing = () => { };
@@ -309,14 +310,15 @@ namespace StandIn
 
 		internal static void CancelInvoke(MonoBehaviour target, string methodName)
 		{
-			invocations.RemoveAll(i => i.target == target && i.name == methodName);
+			foreach (Invocation i in invocations.Where(i => i.target == target && i.name == methodName))
+				i.cancelled = true;
 		}
 
 		private static void RunInvocations()
 		{
 			foreach (Invocation i in invocations.ToArray())
 			{
-				while (!i.target.destroyed && i.due <= time && invocations.Contains(i))
+				while (!i.target.destroyed && !i.cancelled && i.due <= time)
 				{
 					try
 					{
@@ -330,7 +332,7 @@ namespace StandIn
 						break;
 					i.due += i.rate;
 				}
-				if (i.target.destroyed || i.rate <= 0f && i.due <= time)
+				if (i.target.destroyed || i.cancelled || i.rate <= 0f && i.due <= time)
 					invocations.Remove(i);
 			}
 		}
