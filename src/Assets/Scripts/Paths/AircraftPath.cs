@@ -108,8 +108,8 @@ public class AircraftPath : MonoBehaviour {
 
     protected virtual void Go()
     {
-		main = GameObject.Find("main").GetComponent<Main>() as Main;
-		aircraft = GetComponent<Aircraft>() as Aircraft;
+		main = GameObject.Find("main").GetComponent<Main>();
+		aircraft = GetComponent<Aircraft>();
 		aircraft.runwayAlignment = runwayAlignment;
 		radarBlip = aircraft.transform.FindChild("radar").gameObject;
 
@@ -1567,7 +1567,7 @@ public class AircraftPath : MonoBehaviour {
 		
 		try
 		{
-			aircraft.jeepMotion = aircraft.airportScript.jeepList[aircraft.gate-1].transform.GetComponent<JeepMotion>() as JeepMotion;
+			aircraft.jeepMotion = aircraft.airportScript.jeepList[aircraft.gate-1].transform.GetComponent<JeepMotion>();
 			aircraft.jeepMotion.sendVehicleAway();
 		}
 		catch (System.Exception e)

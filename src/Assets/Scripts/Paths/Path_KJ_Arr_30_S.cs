@@ -96,10 +96,10 @@ public class Path_KJ_Arr_30_S : AircraftPath
 		
 		checkForCone();
 		
-		Waypoint[] array = { final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit, makeAircraftATaxiShort,
+		Waypoint[] waypointArray = { final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit, makeAircraftATaxiShort,
 					turn1, turn2, turn3,
 					holdForOther, pastHoldForOther, parkingQueue };
-		waypointList.AddRange(array);
+		waypointList.AddRange(waypointArray);
 		
 		aircraft.elevation   = 0f;
 		aircraft.apron       = 2;

@@ -72,11 +72,11 @@ public class Path_KJ_Dep_12_N : AircraftPath
 		
 		addGateWaypoints();
 		
-		Waypoint[] array = { turn1, turn2,
+		Waypoint[] waypointArray = { turn1, turn2,
 							holdShortLine, pastHoldShortLine, turnToLineUp, lineUp,
 							accelerate, rotate_s, rotate_m, rotate_l, 							
 							departureTurn, endOfPath };
-		waypointList.AddRange(array);
+		waypointList.AddRange(waypointArray);
 		
 		aircraft.runwayUsing = "12";
 		aircraft.runwayCrossing = "99C";

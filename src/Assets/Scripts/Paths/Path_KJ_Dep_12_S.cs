@@ -78,13 +78,13 @@ public class Path_KJ_Dep_12_S : AircraftPath
 		
 		addGateWaypoints();
 		
-		Waypoint[] array = { apronTurn1,
+		Waypoint[] waypointArray = { apronTurn1,
 							holdForOther, pastHoldForOther, turn1, turn2,
 							turn3,
 							holdShortLine, pastHoldShortLine, turnToLineUp, lineUp,
 							accelerate, rotate_s, rotate_m, rotate_l, 							
 							departureTurn, endOfPath };
-		waypointList.AddRange(array);
+		waypointList.AddRange(waypointArray);
 		
 		aircraft.runwayUsing = "12";
 		aircraft.runwayCrossing = "12";

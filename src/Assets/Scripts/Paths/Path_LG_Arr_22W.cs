@@ -19,73 +19,73 @@ public class Path_LG_Arr_22W: AircraftPath {
 		runwayAlignment = 212F;
 		path = "Arr_22_W";
 
-		pathPoint = GameObject.Find(path+ "/ld").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/ld").transform;
 		ld = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/lb").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/lb").transform;
 		lb = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/finalLb").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/finalLb").transform;
 		finalLb = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/rd").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/rd").transform;
 		rd = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/rb").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/rb").transform;
 		rb = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/finalRb").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/finalRb").transform;
 		finalRb = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/final").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/final").transform;
 		final = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/final2").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/final2").transform;
 		final2 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/final3").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/final3").transform;
 		final3 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/threshold").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/threshold").transform;
 		threshold = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/delayDeceleration").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/delayDeceleration").transform;
 		delayDeceleration = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/decelerateForExit").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/decelerateForExit").transform;
 		decelerateForExit = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/exit").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/exit").transform;
 		exit = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/parkingQueue").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/parkingQueue").transform;
 		parkingQueue = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/gateAlign1").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/gateAlign1").transform;
 		gateAlign1 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/gateAlign2").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/gateAlign2").transform;
 		gateAlign2 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/gateAlign3").transform as Transform;             
+		pathPoint = GameObject.Find(path+ "/gateAlign3").transform;             
 		gateAlign3 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/gateAlign4B").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/gateAlign4B").transform;
 		gateAlign4B = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/gateAlign4").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/gateAlign4").transform;
 		gateAlign4 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/gateStop1").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/gateStop1").transform;
 		gateStop1 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 73), aircraft.elevation, AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType,73), pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/gateStop2").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/gateStop2").transform;
 		gateStop2 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 87), aircraft.elevation, AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType,87), pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/gateStop3").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/gateStop3").transform;
 		gateStop3 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 166), aircraft.elevation, AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType,166), pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/gateStop4").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/gateStop4").transform;
 		gateStop4 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 226), aircraft.elevation, AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType,226), pathPoint.name);
 
 
@@ -95,12 +95,12 @@ public class Path_LG_Arr_22W: AircraftPath {
 
 		checkForCone();
 		
-		Waypoint[] temp = 
+		Waypoint[] waypointArray = 
 		{final, final2, final3, threshold,
 		delayDeceleration, decelerateForExit, exit, parkingQueue
 		};
 		
-		waypointList.AddRange(temp);
+		waypointList.AddRange(waypointArray);
 		aircraft.elevation = 0F;
 		aircraft.apron = 1;
 		aircraft.runwayUsing = "22";

@@ -19,85 +19,85 @@ public class Path_LG_Arr_31E: AircraftPath {
 		runwayAlignment = 302F;
 		path = "Arr_31_E";
 
-		pathPoint = GameObject.Find(path + "/ld").transform as Transform;
+		pathPoint = GameObject.Find(path + "/ld").transform;
 		ld = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path + "/lb").transform as Transform;
+		pathPoint = GameObject.Find(path + "/lb").transform;
 		lb = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path + "/finalLb").transform as Transform;
+		pathPoint = GameObject.Find(path + "/finalLb").transform;
 		finalLb = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path + "/rd").transform as Transform;
+		pathPoint = GameObject.Find(path + "/rd").transform;
 		rd = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path + "/rb").transform as Transform;
+		pathPoint = GameObject.Find(path + "/rb").transform;
 		rb = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path + "/finalRb").transform as Transform;
+		pathPoint = GameObject.Find(path + "/finalRb").transform;
 		finalRb = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path + "/final").transform as Transform;
+		pathPoint = GameObject.Find(path + "/final").transform;
 		final = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path + "/final2").transform as Transform;
+		pathPoint = GameObject.Find(path + "/final2").transform;
 		final2 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path + "/final3").transform as Transform;
+		pathPoint = GameObject.Find(path + "/final3").transform;
 		final3 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path + "/threshold").transform as Transform;
+		pathPoint = GameObject.Find(path + "/threshold").transform;
 		threshold = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 		
-		pathPoint = GameObject.Find(path + "/delayDeceleration").transform as Transform;
+		pathPoint = GameObject.Find(path + "/delayDeceleration").transform;
 		delayDeceleration = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path + "/decelerateForExit").transform as Transform;
+		pathPoint = GameObject.Find(path + "/decelerateForExit").transform;
 		decelerateForExit = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path + "/exit").transform as Transform;
+		pathPoint = GameObject.Find(path + "/exit").transform;
 		exit = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path + "/makeAircraftATaxiShort").transform as Transform;
+		pathPoint = GameObject.Find(path + "/makeAircraftATaxiShort").transform;
 		makeAircraftATaxiShort = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path + "/turn1").transform as Transform;
+		pathPoint = GameObject.Find(path + "/turn1").transform;
 		turn1 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path + "/holdForOther").transform as Transform;
+		pathPoint = GameObject.Find(path + "/holdForOther").transform;
 		holdForOther = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path + "/pastHoldForOther").transform as Transform;
+		pathPoint = GameObject.Find(path + "/pastHoldForOther").transform;
 		pastHoldForOther = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path + "/parkingQueue").transform as Transform;
+		pathPoint = GameObject.Find(path + "/parkingQueue").transform;
 		parkingQueue = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path + "/gateAlign9").transform as Transform;
+		pathPoint = GameObject.Find(path + "/gateAlign9").transform;
 		gateAlign9 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path + "/gateAlign6").transform as Transform;
+		pathPoint = GameObject.Find(path + "/gateAlign6").transform;
 		gateAlign6 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path + "/gateAlign7").transform as Transform;
+		pathPoint = GameObject.Find(path + "/gateAlign7").transform;
 		gateAlign7 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/gateAlign8").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/gateAlign8").transform;
 		gateAlign8 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path + "/apronTurn1").transform as Transform;
+		pathPoint = GameObject.Find(path + "/apronTurn1").transform;
 		apronTurn1 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/gateStop9").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/gateStop9").transform;
 		gateStop9 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 280), aircraft.elevation, AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType,280), pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/gateStop6").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/gateStop6").transform;
 		gateStop6 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 136), aircraft.elevation, AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType,136), pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/gateStop7").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/gateStop7").transform;
 		gateStop7 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 203), aircraft.elevation, AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType,203), pathPoint.name);
 
-		pathPoint = GameObject.Find(path+ "/gateStop8").transform as Transform;
+		pathPoint = GameObject.Find(path+ "/gateStop8").transform;
 		gateStop8 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 288), aircraft.elevation, AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType,288), pathPoint.name);
 
 
@@ -107,12 +107,12 @@ public class Path_LG_Arr_31E: AircraftPath {
 		addNearestCircuitPointsToList();
 		checkForCone();
 		
-		Waypoint[] temp2 = 
+		Waypoint[] waypointArray = 
 		{final, final2, final3, threshold,
 		delayDeceleration, decelerateForExit, exit, makeAircraftATaxiShort,
 		turn1, holdForOther, pastHoldForOther, parkingQueue
 		};
-		waypointList.AddRange(temp2);
+		waypointList.AddRange(waypointArray);
 		
 		aircraft.elevation = 0F;
 		aircraft.apron = 2;

@@ -90,8 +90,8 @@ public class Path_RM_Arr_03 : AircraftPath {
         waypointList = new List<Waypoint>();
         addNearestCircuitPointsToList();
         checkForCone();
-        Waypoint[] array = {final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit, turn1, turn2, parkingQueue};
-        waypointList.AddRange(array);
+        Waypoint[] waypointArray = {final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit, turn1, turn2, parkingQueue};
+        waypointList.AddRange(waypointArray);
         
         aircraft.elevation = 0f;
         aircraft.apron = 1;

@@ -86,8 +86,8 @@ public class Path_RM_Arr_12L : AircraftPath {
         waypointList = new List<Waypoint>();
         addNearestCircuitPointsToList();
         checkForCone();
-        Waypoint[] array = {final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit, turn1, parkingQueue};
-        waypointList.AddRange(array);
+        Waypoint[] waypointArray = {final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit, turn1, parkingQueue};
+        waypointList.AddRange(waypointArray);
         
         aircraft.elevation = 0f;
         aircraft.apron = 1;

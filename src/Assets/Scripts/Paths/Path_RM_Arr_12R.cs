@@ -92,8 +92,8 @@ public class Path_RM_Arr_12R : AircraftPath {
         waypointList = new List<Waypoint>();
         addNearestCircuitPointsToList();
         checkForCone();
-        Waypoint[] array = {final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit, makeAircraftATaxiShort, holdForOther, pastHoldForOther, parkingQueue};
-        waypointList.AddRange(array);
+        Waypoint[] waypointArray = {final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit, makeAircraftATaxiShort, holdForOther, pastHoldForOther, parkingQueue};
+        waypointList.AddRange(waypointArray);
         
         aircraft.elevation = 0f;
         aircraft.apron = 1;

@@ -94,12 +94,12 @@ public class Path_VH_Arr_09 : AircraftPath {
 
         checkForCone();
 
-        Waypoint[] arr = {final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit,
+        Waypoint[] waypointArray = {final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit,
             makeAircraftATaxiShort, holdForOther, pastHoldForOther, parkingQueue
         };
 
 
-        waypointList.AddRange(arr);
+        waypointList.AddRange(waypointArray);
 
         aircraft.elevation = 0;
         aircraft.apron = 1;

@@ -96,10 +96,10 @@ public class Path_VH_Arr_17 : AircraftPath {
 
         checkForCone();
 
-        Waypoint[] arr = {final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit, turn1,
+        Waypoint[] waypointArray = {final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit, turn1,
             parkingQueue
         };
-        waypointList.AddRange(arr);
+        waypointList.AddRange(waypointArray);
 
         aircraft.elevation = 0;
         aircraft.apron = 1;

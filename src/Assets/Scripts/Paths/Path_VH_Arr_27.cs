@@ -93,11 +93,11 @@ public class Path_VH_Arr_27 : AircraftPath {
 
         checkForCone();
 
-        Waypoint[] arr = {final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit, turn1,
+        Waypoint[] waypointArray = {final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit, turn1,
             parkingQueue
         };
 
-        waypointList.AddRange(arr);
+        waypointList.AddRange(waypointArray);
         aircraft.elevation = 0;
         aircraft.apron = 1;
 

@@ -106,9 +106,9 @@ public class Path_VH_Arr_35 : AircraftPath {
         addNearestCircuitPointsToList();
         checkForCone();
 
-        Waypoint[] wpl = new Waypoint[] {final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit, 
+        Waypoint[] waypointArray = new Waypoint[] {final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit, 
             makeAircraftATaxiShort, holdForOther, pastHoldForOther, turn2, parkingQueue };
-        waypointList.AddRange(wpl);
+        waypointList.AddRange(waypointArray);
 
         aircraft.elevation = 0;
         aircraft.apron = 1;

@@ -88,9 +88,9 @@ public class Path_VH_Dep_09 : AircraftPath {
         addGateWaypoints();
 
 
-        Waypoint[] wpl = new Waypoint[] {turn1, holdShortLine, pastHoldShortLine, turnToLineUp, lineUp,
+        Waypoint[] waypointArray = new Waypoint[] {turn1, holdShortLine, pastHoldShortLine, turnToLineUp, lineUp,
             accelerate, rotate_s, rotate_m, rotate_l, departureTurn, endOfPath};
-        waypointList.AddRange(wpl);
+        waypointList.AddRange(waypointArray);
 
         aircraft.runwayUsing = "09";
         aircraft.runwayCrossing = "99c";

@@ -90,9 +90,9 @@ public class Path_VH_Dep_17 : AircraftPath {
         waypointList = new List<Waypoint>(); //do this last unles adding nearest points
         addGateWaypoints();
 
-        Waypoint[] wpl = new Waypoint[] { apronTurn1, holdForOther, pastHoldForOther, turn1, holdShortLine, pastHoldShortLine, turnToLineUp, lineUp,
+        Waypoint[] waypointArray = new Waypoint[] { apronTurn1, holdForOther, pastHoldForOther, turn1, holdShortLine, pastHoldShortLine, turnToLineUp, lineUp,
             accelerate, rotate_s, rotate_m, rotate_l, departureTurn, endOfPath};
-        waypointList.AddRange(wpl);
+        waypointList.AddRange(waypointArray);
 
         aircraft.runwayUsing = "17";
         aircraft.runwayCrossing = "09";

@@ -90,9 +90,9 @@ public class Path_VH_Dep_27 : AircraftPath {
         waypointList = new List<Waypoint>(); //do this last unless adding nearest points
         addGateWaypoints();
 
-        Waypoint[] wpl = new Waypoint[] { apronTurn1, holdForOther, pastHoldForOther, turn1, holdShortLine, pastHoldShortLine, turnToLineUp, lineUp,
+        Waypoint[] waypointArray = new Waypoint[] { apronTurn1, holdForOther, pastHoldForOther, turn1, holdShortLine, pastHoldShortLine, turnToLineUp, lineUp,
             accelerate, rotate_s, rotate_m, rotate_l, departureTurn, endOfPath};
-        waypointList.AddRange(wpl);
+        waypointList.AddRange(waypointArray);
 
         aircraft.runwayUsing = "27";
         aircraft.runwayCrossing = "35";
