@@ -264,12 +264,12 @@ public class Aircraft : MonoBehaviour {
 	}
 
 	void updateAircraftTagAndPanel(){
-		string barNum;
+		string terminalName;
 		if(apron == 1){
-			barNum = "NORTH";
+			terminalName = "NORTH";
 		}
 		else {
-			barNum = "SOUTH";
+			terminalName = "SOUTH";
 		}
 		switch(flightPhase) {
 		case FlightPhase.downWind:
@@ -287,7 +287,7 @@ public class Aircraft : MonoBehaviour {
 			aircraftLabelText.text = "TAXIING\nTO GATE";
 			switch(GameManager.airport) {
 			case Airport.KingstonJamaica:
-				panelContent = "AIRCRAFT WILL PARK ITSELF AT " + barNum + " TERMINAL";
+				panelContent = "AIRCRAFT WILL PARK ITSELF AT " + terminalName + " TERMINAL";
 				break;
 			case Airport.TorontoIsland:
 			case Airport.RockyMountain:
@@ -350,7 +350,7 @@ public class Aircraft : MonoBehaviour {
 			case ArrivalOrDeparture.arrival:
 				switch(GameManager.airport) {
 				case Airport.KingstonJamaica:
-					panelContent = " TAXIING FOR " + barNum + " TERMINAL";
+					panelContent = " TAXIING FOR " + terminalName + " TERMINAL";
 					break;
 				case Airport.TorontoIsland:
 				case Airport.RockyMountain:
@@ -364,7 +364,7 @@ public class Aircraft : MonoBehaviour {
 			case ArrivalOrDeparture.departure:	
 				switch(GameManager.airport) {
 				case Airport.KingstonJamaica:
-					panelContent = barNum + " TERMINAL: TAXIING FOR RUNWAY " + runwayUsing;
+					panelContent = terminalName + " TERMINAL: TAXIING FOR RUNWAY " + runwayUsing;
 					break;
 				case Airport.TorontoIsland:
 				case Airport.RockyMountain:
