@@ -35,8 +35,8 @@ public class JeepMotion : MonoBehaviour {
 						float height = aircraft.main.fieldElevation - 0.7f;
 
 						// calculate horizontal position of aircraft's main gear
-						float xPos = Mathf.Cos( (-90 +  aircraft.heading) *0.0174532925f ) * (aircraft.noseWheelOffset.z + 8 ) ;
-						float zPos = -Mathf.Sin( (-90 +  aircraft.heading) *0.0174532925f ) * (aircraft.noseWheelOffset.z + 8 ) ;
+						float xPos = Mathf.Cos( (-90 +  aircraft.heading) *Mathf.Deg2Rad ) * (aircraft.noseWheelOffset.z + 8 ) ;
+						float zPos = -Mathf.Sin( (-90 +  aircraft.heading) *Mathf.Deg2Rad ) * (aircraft.noseWheelOffset.z + 8 ) ;
 						
 						gameObject.transform.position = aircraft.transform.position + new Vector3(xPos, 0.0f, zPos ) ;
 						gameObject.transform.position = new Vector3(gameObject.transform.position.x, height, gameObject.transform.position.z);  // stop sinking after aircraft stops

@@ -23,7 +23,7 @@ public class SubmitScore : MonoBehaviour
 	{
         // set time variable
         time = (DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0)).TotalSeconds;
-		timeInMilliseconds = (double)time * 1000;
+		timeInMilliseconds = time * 1000;
 		timeString = timeInMilliseconds.ToString ();
 
 		pointsTextField.text = Stats.sessionScore.ToString();
